@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SFX : MonoBehaviour
+{
+    public void Main()
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Empty marker behaviour.
+/// </summary>
+[Serializable]
+public class bl : MonoBehaviour
+{
+    public bl()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
