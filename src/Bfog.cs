@@ -77,7 +77,7 @@ public class Bfog : MonoBehaviour
                     shroom.gdurLeft=0;
                     timebonus.durLeft=0;
                     ScorebabyEX.trueScore += 100 * ScorebabyEX.bonus;
-                    ScoreCall.Self.Call(100 * ScorebabyEX.bonus,9,9);
+                    ScoreCall.Self.Call((int)(100 * ScorebabyEX.bonus),9,9);
                     Sounds.Self.SendMessage("fbfog",SendMessageOptions.DontRequireReceiver);
                     ScoreCall.Self.SendMessage("PlayMe",4,SendMessageOptions.DontRequireReceiver);
                 }

@@ -74,7 +74,7 @@ public class BfogUp : MonoBehaviour
                     shroom.gdurLeft=0;
                     timebonus.durLeft=0;
                     ScorebabyEX.trueScore += 100 * ScorebabyEX.bonus;
-                    ScoreCall.Self.Call(100 * ScorebabyEX.bonus,9,9);
+                    ScoreCall.Self.Call((int)(100 * ScorebabyEX.bonus),9,9);
                     Sounds.Self.SendMessage("fbfog",SendMessageOptions.DontRequireReceiver);
                     ScoreCall.Self.SendMessage("PlayMe",17,SendMessageOptions.DontRequireReceiver);
                 }

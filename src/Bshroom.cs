@@ -71,7 +71,7 @@ public class Bshroom : MonoBehaviour
                     Makina.notdurLeft=0;
                     timebonus.durLeft=0;
                     ScorebabyEX.trueScore += 100 * ScorebabyEX.bonus;
-                    ScoreCall.Self.Call(100 * ScorebabyEX.bonus,7,7);
+                    ScoreCall.Self.Call((int)(100 * ScorebabyEX.bonus),7,7);
                     // Counted inside the touch guard here, so each pickup counts once.
                     collision.bonusesnumber += 1;
                     Sounds.Self.SendMessage("fbshroom",SendMessageOptions.DontRequireReceiver);

@@ -74,7 +74,7 @@ public class BshroomUp : MonoBehaviour
                     ScorebabyEX.trueScore += 100 * ScorebabyEX.bonus;
                     Sounds.Self.SendMessage("fbshroom",SendMessageOptions.DontRequireReceiver);
                     ScoreCall.Self.SendMessage("PlayMe",15,SendMessageOptions.DontRequireReceiver);
-                    ScoreCall.Self.Call(100 * ScorebabyEX.bonus,7,7);
+                    ScoreCall.Self.Call((int)(100 * ScorebabyEX.bonus),7,7);
                     // Counted inside the touch guard, once per pickup.
                     collision.bonusesnumber += 1;
                 }

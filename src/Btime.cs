@@ -56,7 +56,7 @@ public class Btime : MonoBehaviour
                     Makina.notdurLeft=0;
                     shroom.gdurLeft=0;
                     ScorebabyEX.trueScore += 200 * ScorebabyEX.bonus;
-                    ScoreCall.Self.Call(200 * ScorebabyEX.bonus,10,10);
+                    ScoreCall.Self.Call((int)(200 * ScorebabyEX.bonus),10,10);
                     ScoreCall.Self.Animatescore();
                     shroom.aldurLeft=0;
                     shroom.fdurLeft=0;

@@ -55,7 +55,7 @@ public class BtimeUp : MonoBehaviour
                     Makina.notdurLeft=0;
                     shroom.gdurLeft=0;
                     ScorebabyEX.trueScore += 200 * ScorebabyEX.bonus;
-                    ScoreCall.Self.Call(200 * ScorebabyEX.bonus,10,10);
+                    ScoreCall.Self.Call((int)(200 * ScorebabyEX.bonus),10,10);
                     ScoreCall.Self.Animatescore();
                     // Alco and fog are always cancelled, with no stacking option.
                     shroom.aldurLeft=0;

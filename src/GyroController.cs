@@ -24,6 +24,11 @@ public class GyroController : MonoBehaviour {
 	public float fgyroy;
 	public float fgyrox;
 	public Transform rotatingobject;
+	/// <summary>
+	/// The VR head rotation: the gyroscope's attitude turned into Unity's left-handed axes, kept
+	/// current each frame.
+	/// </summary>
+	public Quaternion VrRotateYo = Quaternion.identity;
 	
 	public virtual void Awake (){
 }
@@ -110,6 +115,11 @@ public class GyroController : MonoBehaviour {
 		{
 			((Rigidbody)GetComponent( typeof(Rigidbody) )).AddForce( Input.GetTouch(0).deltaPosition.x * sensitivityTouch, 0, Input.GetTouch(0).deltaPosition.y * sensitivityTouch );
 		}
+	}
+	
+	
+	public virtual void Update (){
+		VrRotateYo = new Quaternion( Input.gyro.attitude.x, Input.gyro.attitude.y, -Input.gyro.attitude.z, -Input.gyro.attitude.w );
 	}
 	
 	

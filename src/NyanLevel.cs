@@ -51,7 +51,7 @@ public class NyanLevel : MonoBehaviour
     /// </summary>
     public IEnumerator Nyan()
     {
-        Sound.Self.Nyan();
+        Sounds.Self.Nyan();
 
         StartCoroutine(camerara.Self.Nyan());
         FinalScoreObj.SetActive(false);
@@ -140,7 +140,7 @@ public class NyanLevel : MonoBehaviour
         // animation is mostly played.
         yield return StartCoroutine(ShowResult());
 
-        Sound.Self.playRandomMusic();
+        Sounds.Self.playRandomMusic();
         DarkScreen.SetActive(true);
         t = 0;
         d = 1;

@@ -58,6 +58,8 @@ public class Sounds : MonoBehaviour
 
     public AudioClip NyanSound1;
 
+    public AudioClip[] myMusic;
+
     /// <summary>
     /// Set in Awake, so callers running before any Sounds instance wakes see null.
     /// </summary>
@@ -196,6 +198,15 @@ public class Sounds : MonoBehaviour
     public virtual void fbfog()
     {
         PlayClipAt(bfog, transform.position, VolumeM.volume3d, VolumeM.overpitch);
+    }
+
+    /// <summary>
+    /// Puts a random clip of myMusic on this object's AudioSource and plays it, as musicmenu does.
+    /// </summary>
+    public virtual void playRandomMusic()
+    {
+        ((AudioSource)GetComponent(typeof(AudioSource))).clip = myMusic[UnityEngine.Random.Range(0, myMusic.Length)];
+        ((AudioSource)GetComponent(typeof(AudioSource))).Play();
     }
 
     public virtual void Main()

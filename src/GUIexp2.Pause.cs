@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public partial class GUIexp2
+{
+	/// <summary>
+	/// Freezes the run and shows the pause panel with the upgrade toggles. Resuming is CountDown's,
+	/// once count is above 0 and the panel is back at "Pause-Off".
+	/// </summary>
+	public void CallPause()
+	{
+		CallDeath();
+		pausecamera.SetActive(true);
+		pauseanimator.Play("Pause-On");
+		UpgradesUpdate();
+	}
+	
+	/// <summary>
+	/// Freezes the run under VRrestart's end screen; Makina.stop keeps the speed for unstop.
+	/// </summary>
+	public void CallDeath()
+	{
+		paused = true;
+		Time.timeScale = 0;
+		timeflow.tempspeed = 0;
+		Makina.stop();
+	}
+	
+	/// <summary>
+	/// Continues after the end screen: Update calls CountUp while afterlife is set, and it resumes
+	/// when CountAnimator's countdown reaches "Off".
+	/// </summary>
+	public void UnDeath()
+	{
+		afterlife = true;
+		CountAnimator.Play("Count");
+	}
+}

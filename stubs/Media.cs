@@ -1,0 +1,162 @@
+// Engine stand-in for what Unity draws and plays: animators, sounds, particles, renderers,
+// materials and text keep their state and nothing renders or plays; IMGUI answers from Input.
+// Not Unity.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct AnimatorStateInfo
+	{
+		internal string state;
+		public float normalizedTime;
+		public bool IsName(string name) { return state == name; }
+	}
+
+	public class Animator : Behaviour
+	{
+		public float speed = 1;
+		internal string state = "";
+		internal float stateTime;
+		internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+
+		public void Play(string stateName) { state = stateName; stateTime = 0; }
+		public void Play(string stateName, int layer) { Play(stateName); }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			// A state counts one unit of normalized time a second (at speed 1), as a one second clip.
+			return new AnimatorStateInfo { state = state, normalizedTime = stateTime };
+		}
+		public void SetBool(string name, bool value) { parameters[name] = value; }
+		public void SetFloat(string name, float value) { parameters[name] = value; }
+		internal void Advance(float dt) { if (enabledValue) stateTime += dt * speed; }
+	}
+
+	public class AudioClip : Object
+	{
+		public float length = 1;
+		internal bool microphone;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1;
+		public float pitch = 1;
+		public bool mute;
+		public bool loop;
+		internal bool playing;
+		internal float playTime;
+		public bool isPlaying { get { return playing; } }
+		public void Play() { playing = clip != null; playTime = 0; }
+		public void Stop() { playing = false; }
+		// A clip that is not looped ends after its length (faster at a higher pitch).
+		internal void Advance(float dt)
+		{
+			if (!playing) return;
+			playTime += dt * Math.Abs(pitch);
+			if (!loop && playTime >= clip.length) playing = false;
+		}
+		public void GetOutputData(float[] samples, int channel)
+		{
+			// What the microphone stand-in recorded, when this source plays its clip.
+			var from = clip != null && clip.microphone ? Microphone.samples : new float[0];
+			for (int i = 0; i < samples.Length; i++) samples[i] = i < from.Length ? from[i] : 0;
+		}
+	}
+
+	public class AudioLowPassFilter : Behaviour
+	{
+		public float cutoffFrequency = 5000;
+	}
+
+	public class ParticleSystem : Component
+	{
+		internal bool playing;
+		public bool isPlaying { get { return playing; } }
+		public void Play() { playing = true; }
+		public void Stop() { playing = false; }
+	}
+
+	public class Texture : Object { }
+	public class Texture2D : Texture { }
+
+	public class Material : Object
+	{
+		public Color color = Color.white;
+		public Texture mainTexture;
+		public Material() { }
+		internal readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+		public void SetColor(string name, Color value) { properties[name] = value; }
+		public Color GetColor(string name) { return properties.TryGetValue(name, out var v) ? (Color)v : Color.white; }
+		public void SetFloat(string name, float value) { properties[name] = value; }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public int lightmapIndex = -1;
+		// Nothing is drawn: an enabled renderer on an active object counts as seen.
+		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+		Material materialValue = new Material();
+		public Material material { get { return materialValue; } set { materialValue = value; } }
+		public Material sharedMaterial { get { return materialValue; } set { materialValue = value; } }
+	}
+
+	public class MeshRenderer : Renderer { }
+
+	public class LineRenderer : Renderer
+	{
+		internal readonly Dictionary<int, Vector3> positions = new Dictionary<int, Vector3>();
+		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
+	}
+
+	public class TextMesh : Component
+	{
+		public string text = "";
+		public Color color = Color.white;
+	}
+
+	public enum EventType { Repaint = 7 }
+
+	public class Event
+	{
+		public EventType type = EventType.Repaint;
+		public static Event current { get; } = new Event();
+	}
+
+	public class GUIStyle
+	{
+		public static GUIStyle none { get; } = new GUIStyle();
+	}
+
+	public static class Graphics
+	{
+		public static void DrawTexture(Rect screenRect, Texture texture) { }
+	}
+
+	// IMGUI: a control answers from the mouse (GUI y counts from the top of the screen); labels
+	// keep what was drawn, for the host to read.
+	public static class GUI
+	{
+		public static readonly List<string> labels = new List<string>();
+
+		static bool Inside(Rect r)
+		{
+			var p = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+			return r.Contains(p);
+		}
+		public static bool Button(Rect position, string text) { return Input.GetMouseButtonDown(0) && Inside(position); }
+		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
+		public static bool Button(Rect position, Texture image, GUIStyle style) { return Button(position, ""); }
+		public static bool RepeatButton(Rect position, string text, GUIStyle style) { return Input.GetMouseButton(0) && Inside(position); }
+		public static bool Toggle(Rect position, bool value, string text) { return Button(position, text) ? !value : value; }
+		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
+		{
+			if (!Input.GetMouseButton(0) || !Inside(position)) return value;
+			return leftValue + (Input.mousePosition.x - position.x) / position.width * (rightValue - leftValue);
+		}
+		public static void Label(Rect position, string text) { labels.Add(text); }
+		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
+	}
+}
