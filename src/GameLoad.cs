@@ -30,6 +30,14 @@ public class GameLoad : MonoBehaviour
 	}
 	
 	/// <summary>
+	/// Counts the loading countdown down with the game's time.
+	/// </summary>
+	public void Update()
+	{
+		if(decay > 0)decay -= Time.deltaTime;
+	}
+	
+	/// <summary>
 	/// A loading countdown. Other scripts treat values under 0.1 as meaning the game has finished
 	/// loading.
 	/// </summary>

@@ -133,10 +133,10 @@ namespace StandIn
 
 		static void Fail(Exception e)
 		{
-			string text = e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace;
+			string where = (e.StackTrace ?? "").Split('\n')[0].Trim();
+			string text = e.GetType().Name + ": " + e.Message + " " + where;
 			Errors.Add(text);
 			Logged.Add(text);
-			Console.Error.WriteLine(text);
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

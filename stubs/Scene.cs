@@ -51,7 +51,7 @@ namespace StandIn
 		{
 			for (Type t = script.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-					if (f.IsPublic && !f.IsNotSerialized) yield return f;
+					if (!f.IsDefined(typeof(NonSerializedAttribute))) yield return f;
 		}
 
 		static object Make(Type type, string name)

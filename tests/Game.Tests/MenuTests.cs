@@ -6,23 +6,11 @@ using Xunit;
 
 public class MenuTests
 {
-	// The main menu scene: Options with the menu camera and the tap slider.
-	internal static Options Menu()
-	{
-		Scene.Begin();
-		var options = Scene.Add<Options>("Options");
-		var cam = Scene.Add<camera1>("Main Camera", typeof(Camera));
-		cam.tag = "MainCamera";
-		Scene.Add<slider>("slider");
-		Scene.Load();
-		return options;
-	}
-
 	[Fact]
 	public void OpeningTheMenuOnAFirstRunSetsTheFirstRunValues()
 	{
 		Loop.ClearPrefs();
-		var options = Menu();
+		var options = Scenes.Menu();
 		Loop.Frame();
 		Assert.Empty(Loop.Errors);
 		Assert.Equal(5000, Options.gold);

@@ -1,0 +1,62 @@
+using System;
+using StandIn;
+using UnityEngine;
+
+// The game's scenes as the host builds them: there are no scene files, so each scene's objects
+// and scripts are made here, named as the scripts look them up.
+public static class Scenes
+{
+	// The main menu: Options with the menu camera, the tap slider and the menu music.
+	public static Options Menu()
+	{
+		Scene.Begin();
+		var options = Scene.Add<Options>("Options");
+		Array.Resize(ref options.Textes, 47);
+		Scene.Fill(options);
+		options.colors = new Color[16];
+		options.backlights = new Vector3[16];
+		var cam = Scene.Add<camera1>("Main Camera", typeof(Camera));
+		cam.tag = "MainCamera";
+		Scene.Add<slider>("slider");
+		var music = Scene.Add<musicmenu>("music");
+		music.myMusic = new[] { new AudioClip { name = "menu theme", length = 90 } };
+		Scene.Load();
+		return options;
+	}
+
+	// The run: the hero "man" and the shaft, HUD, camera and sound around him.
+	public static GameObject Game()
+	{
+		Scene.Begin();
+		var man = Scene.Object("man", typeof(Rigidbody), typeof(BoxCollider));
+		man.tag = "Player";
+		// Makina alone pushes the hero down, up to the world's speed limit.
+		man.GetComponent<Rigidbody>().useGravity = false;
+		Scene.Add<badger>(man);
+		Scene.Add<Makina>(man);
+		Scene.Add<iphone2>(man);
+		Scene.Add<collision>(man);
+		Scene.Add<ScorebabyEX>(man);
+		Scene.Object("health-collider");
+		Scene.Object("AudioListner", typeof(AudioLowPassFilter));
+		Scene.Object("FX-FIRE");
+		var shaft = Scene.Add<DeusExExp>("shaft");
+		shaft.target = man;
+		shaft.startingspeed = 4;
+		shaft.speedstep = 0.5f;
+		Scene.Add<GUIexp2>("GUI");
+		Scene.Add<GuiVR>("GUI VR");
+		var camera = Scene.Add<camerara>("Main Camera", typeof(Camera), typeof(Sounds), typeof(m));
+		camera.tag = "MainCamera";
+		Scene.Add<Sounds>(camera.gameObject);
+		Scene.Add<m>(camera.gameObject);
+		Scene.Add<playanimmainhero>("man-animation");
+		Scene.Add<ScoreCall>("score pop-ups");
+		Scene.Add<VolumeM>("volume");
+		Scene.Add<timebonus>("time bonus");
+		Scene.Add<NyanLevel>("bonus level");
+		Scene.Add<GameLoad>("loader");
+		Scene.Load();
+		return man;
+	}
+}
