@@ -6,18 +6,40 @@ using UnityEngine;
 // and scripts are made here, named as the scripts look them up.
 public static class Scenes
 {
-	// The main menu: Options with the menu camera, the tap slider and the menu music.
-	public static Options Menu()
+	// The main menu: Options with the menu camera (camera1, and the tap slider or, in VR, the gaze
+	// slider with its cursor), the badge shelf, the room's lightmaps and the menu music.
+	public static Options Menu(bool vr = false)
 	{
 		Scene.Begin();
 		var options = Scene.Add<Options>("Options");
+		// Sized as the code reads them: Textes up to 46, colors and backlights up to 15.
 		Array.Resize(ref options.Textes, 47);
 		Scene.Fill(options);
 		options.colors = new Color[16];
 		options.backlights = new Vector3[16];
-		var cam = Scene.Add<camera1>("Main Camera", typeof(Camera));
-		cam.tag = "MainCamera";
-		Scene.Add<slider>("slider");
+		var camera = Scene.Object("Main Camera", typeof(Camera));
+		camera.tag = "MainCamera";
+		Scene.Add<camera1>(camera);
+		if (vr)
+		{
+			Scene.Add<ForVRMenu>("VR menu");
+			Scene.Add<VRslider>(camera);
+			Scene.Object("VR-RayDirection").transform.position = new Vector3(0, 0, 2);
+			Scene.Object("VR-CursorColliderA");
+			Scene.Add<CursorSize>("VR-Cursor");
+		}
+		else
+		{
+			Scene.Add<ForNormalMenu>("normal menu");
+			Scene.Add<slider>(camera);
+		}
+		for (int i = 0; i < 15; i++)
+		{
+			options.badges[i].AddComponent<BoxCollider>();
+			options.badges[i].transform.position = new Vector3(i * 2, -100, 0);
+			Scene.Add<badgesmenu>(options.badges[i]).type = i;
+		}
+		Scene.Add<lightmapswitcher>("room");
 		var music = Scene.Add<musicmenu>("music");
 		music.myMusic = new[] { new AudioClip { name = "menu theme", length = 90 } };
 		Scene.Load();

@@ -458,9 +458,8 @@ public class Options : MonoBehaviour
 	}
 	public virtual  void  skafec (){
 		// number selects the action on the current badge: -1 buy, 0 equip, 1 unequip. A purchase
-		// leaves the badge owned but not equipped (status 0), and the no-space animation can play
-		// on the buy path even though buying needs no space.
-		if (number==-1) {if (spaceleft<spaces [badge]+1) nospaceanim.Play("No-Place-anim"); if (badgestatus [badge] == -1 && gold >= price [badge]) {
+		// leaves the badge owned but not equipped (status 0) and takes no slot.
+		if (number==-1) {if (badgestatus [badge] == -1 && gold >= price [badge]) {
 				badgestatus [badge] = 0; 
 				gold -= price [badge]; 
 				Disable (); 

@@ -631,15 +631,6 @@ public class VRslider : MonoBehaviour {
 						purchanim.Play("InApp-Appear");
 					}
 
-					// Shares the name with the block above, so one gaze plays Appear and then
-					// Disappear in the same frame.
-					if(hit.collider.name == ("B-InAppPurchase"))
-					{
-						
-						purchanim.Play("InApp-Disappear");
-
-					}
-
 				if(hit.collider.name == ("TXT-Back"))
 				{
 					

@@ -53,6 +53,7 @@ namespace StandIn
 
 		// While a scene is being built its scripts wait for their Awake, as in a scene file whose
 		// inspector values are all set before any script wakes; EndLoading wakes them in order.
+		public static bool Loading { get { return loading; } }
 		public static void BeginLoading() { loading = true; }
 		public static void EndLoading()
 		{

@@ -34,12 +34,16 @@ namespace StandIn
 			return go;
 		}
 
-		// The object's script T, its inspector fields filled.
+		// The object's script T, its inspector fields filled. Added to a running scene, it is
+		// linked and woken at once.
 		public static T Add<T>(GameObject go) where T : MonoBehaviour
 		{
+			bool running = !Loop.Loading;
+			Loop.BeginLoading();
 			var script = (T)go.AddComponent(typeof(T));
 			Fill(script);
 			scripts.Add(script);
+			if (running) { Link(script); Loop.EndLoading(); }
 			return script;
 		}
 		public static T Add<T>(string name, params Type[] components) where T : MonoBehaviour
@@ -58,7 +62,8 @@ namespace StandIn
 		{
 			if (type == typeof(GameObject)) return Object(name);
 			if (type == typeof(Transform)) return Object(name).transform;
-			if (typeof(MonoBehaviour).IsAssignableFrom(type)) return null;
+			// Scripts are linked by Load; a collider field holds what a ray hit, not a scene part.
+			if (typeof(MonoBehaviour).IsAssignableFrom(type) || typeof(Collider).IsAssignableFrom(type)) return null;
 			if (typeof(Component).IsAssignableFrom(type))
 			{
 				var go = Object(name, type);
@@ -87,17 +92,21 @@ namespace StandIn
 			}
 		}
 
-		// Links each field that names a script type to the first such script of the scene, then
-		// wakes the scene.
+		// Links each field that names a script type to the first such script of the scene.
+		static void Link(MonoBehaviour script)
+		{
+			foreach (var f in Inspector(script))
+			{
+				if (!typeof(MonoBehaviour).IsAssignableFrom(f.FieldType) || f.GetValue(script) as Object != null) continue;
+				foreach (var other in scripts)
+					if (f.FieldType.IsInstanceOfType(other)) { f.SetValue(script, other); break; }
+			}
+		}
+
+		// Links the scene's scripts, then wakes them.
 		public static void Load()
 		{
-			foreach (var script in scripts)
-				foreach (var f in Inspector(script))
-				{
-					if (!typeof(MonoBehaviour).IsAssignableFrom(f.FieldType) || f.GetValue(script) as Object != null) continue;
-					foreach (var other in scripts)
-						if (f.FieldType.IsInstanceOfType(other)) { f.SetValue(script, other); break; }
-				}
+			foreach (var script in scripts) Link(script);
 			Loop.EndLoading();
 		}
 	}

@@ -1,0 +1,39 @@
+using StandIn;
+using UnityEngine;
+
+// The host's hands: a tap on an object through the camera, a steady gaze, a drag.
+static class Host
+{
+	// A button collider with the given name, placed where the scripts' rays will find it.
+	internal static GameObject Button(string name)
+	{
+		var button = GameObject.Find(name) ?? Scene.Object(name, typeof(BoxCollider));
+		if (button.GetComponent<Collider>() == null) button.AddComponent<BoxCollider>();
+		return button;
+	}
+
+	// Presses and releases the mouse on the object, seen through the main camera.
+	internal static void Click(GameObject target)
+	{
+		var cam = Camera.main.transform;
+		var collider = target.GetComponent<Collider>();
+		collider.enabled = true;
+		target.transform.position = cam.position + cam.forward * 3;
+		Input.Press(Camera.main.WorldToScreenPoint(target.transform.position));
+		Loop.Frame();
+		Input.Release();
+		Loop.Frame();
+		collider.enabled = false;
+	}
+	internal static void Click(string name) { Click(Button(name)); }
+
+	// Holds the object in the VR ray for the given seconds.
+	internal static void Gaze(string name, float seconds)
+	{
+		var button = Button(name);
+		button.GetComponent<Collider>().enabled = true;
+		button.transform.position = new Vector3(0, 0, 5);
+		Loop.Run(seconds);
+		button.GetComponent<Collider>().enabled = false;
+	}
+}
