@@ -27,6 +27,15 @@ static class Host
 	}
 	internal static void Click(string name) { Click(Button(name)); }
 
+	// Taps an IMGUI point (GUI y counts from the top of the screen).
+	internal static void Tap(float x, float guiY)
+	{
+		Input.Press(new Vector3(x, Screen.height - guiY, 0));
+		Loop.Frame();
+		Input.Release();
+		Loop.Frame();
+	}
+
 	// Holds the object in the VR ray for the given seconds.
 	internal static void Gaze(string name, float seconds)
 	{

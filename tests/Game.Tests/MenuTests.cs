@@ -275,4 +275,19 @@ public class MenuTests
 		Assert.Equal(2, Options.Ctype);
 		Assert.Equal(2, PlayerPrefs.GetInt("Ctype"));
 	}
+
+	[Fact]
+	public void TheOlderSettingsScreenSavesItsOwnValuesAndLoadsTheGame()
+	{
+		Loop.ClearPrefs();
+		Scene.Begin();
+		Scene.Add<Options2>("settings");
+		Scene.Load();
+		Loop.Frame();
+		Host.Tap(60, 180);
+		Host.Tap(Screen.width - 320, 650);
+		Assert.Equal(1, PlayerPrefs.GetInt("Ctype"));
+		Assert.Equal(1, PlayerPrefs.GetInt("GyroT"));
+		Assert.Equal("game", Application.loadedLevel);
+	}
 }
