@@ -46,6 +46,20 @@ public static class Scenes
 		return options;
 	}
 
+	// The loading screen: aj with the loading visual, and the normal or VR cameras.
+	public static aj Loading()
+	{
+		Scene.Begin();
+		var loader = Scene.Add<aj>("loader");
+		loader.visual = Scene.Object("LoadingVisual");
+		var visual = Scene.Add<LoadVisual>(loader.visual);
+		visual.loadcolors = new Color[27];
+		for (int i = 0; i < 27; i++) visual.loadcolors[i] = new Color(i / 26f, 0.5f, 1 - i / 26f);
+		Scene.Add<LoadingCameras>("cameras").Ncamera.AddComponent<Camera>();
+		Scene.Load();
+		return loader;
+	}
+
 	// The run: the hero "man" and the shaft, HUD, camera and sound around him.
 	public static GameObject Game()
 	{
@@ -56,7 +70,10 @@ public static class Scenes
 		man.GetComponent<Rigidbody>().useGravity = false;
 		Scene.Add<badger>(man);
 		Scene.Add<Makina>(man);
-		Scene.Add<iphone2>(man);
+		var steering = Scene.Add<iphone2>(man);
+		// The VR head: its gyroscope controller gives the head turn that steers in VR.
+		steering.VRobject1.AddComponent<Rigidbody>().isKinematic = true;
+		Scene.Add<GyroController>(steering.VRobject1);
 		Scene.Add<collision>(man);
 		Scene.Add<ScorebabyEX>(man);
 		Scene.Object("health-collider");
