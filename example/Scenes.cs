@@ -79,10 +79,14 @@ public static class Scenes
 		Scene.Object("health-collider");
 		Scene.Object("AudioListner", typeof(AudioLowPassFilter));
 		Scene.Object("FX-FIRE");
-		var shaft = Scene.Add<DeusExExp>("shaft");
+		var shaft = Scene.Add<DeusExExp>(man);
 		shaft.target = man;
 		shaft.startingspeed = 4;
 		shaft.speedstep = 0.5f;
+		// Each pooled segment removes itself once passed.
+		foreach (var pool in new[] { shaft.world1, shaft.world2, shaft.world3, shaft.empty, shaft.big, shaft.bigger, shaft.smaller, shaft.ways2, shaft.ways3 })
+			foreach (var segment in pool) Scene.Add<decayExExp>(segment);
+		Scene.Add<VRrestart>("VR end screen");
 		Scene.Add<GUIexp2>("GUI");
 		Scene.Add<GuiVR>("GUI VR");
 		var camera = Scene.Add<camerara>("Main Camera", typeof(Camera), typeof(Sounds), typeof(m));

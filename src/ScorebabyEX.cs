@@ -221,8 +221,8 @@ public class ScorebabyEX : MonoBehaviour {
 		score=(int)trueScore;
 		current=transform.position.y;
 		}
-		// The multiplier is capped at 10.
-		if(mscore>10){mscore=10;}
+		// The multiplier is capped at 10, and the bonus follows the capped value.
+		if(mscore>10){mscore=10;ChangeM();}
 		if(mscore==1){bDuration=0;}
 		if(mscore>1)
 		{

@@ -349,7 +349,7 @@ public void Emp()
                  if(!empty[rund].active)
                  {
                      empty[rund].transform.position=new Vector3(choX,lastOne,choZ);
-                     if(rund>10) empty[rund].transform.eulerAngles=new Vector3(0,Random.Range(1,6)*72,180);
+                     if(rund>9) empty[rund].transform.eulerAngles=new Vector3(0,Random.Range(1,6)*72,180);
                      if(rund>4 && rund<10)empty[rund].transform.eulerAngles=new Vector3(0,90*Random.Range(1,5),0);
                      if(rund<5)empty[rund].transform.eulerAngles=new Vector3(0,Random.Range(1,359),0);
                      

@@ -71,7 +71,7 @@ public class Makina : MonoBehaviour
     public virtual void Awake ()
 	{
 		float MicLoudnessUsedNow = PlayerPrefs.GetFloat("SensMic");
-		MicAvailible = false;
+		MicAvailible = true;
 		// A missing SensMic reads as 0, giving 0.12; SensMic 4 gives 0.02. The trigger threshold
 		// is 0.2 plus this.
 		MicLoudnessAdd = (1.2f - MicLoudnessUsedNow * 0.25f)*0.1f;
