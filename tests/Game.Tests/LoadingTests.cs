@@ -136,6 +136,7 @@ public class LoadingTests
 		Microphone.devices = new[] { "mic" };
 		Microphone.samples = new float[12];
 		Makina.MicLoudnessToUsePower = 0.2f;
+		MicControl.loudness = 0;
 		var tutorial = Tutorial(2);
 		var mic = Scene.Add<MicControl>(Scene.Object("microphone"));
 		Loop.Frame();
