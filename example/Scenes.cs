@@ -75,7 +75,9 @@ public static class Scenes
 		steering.VRobject1.AddComponent<Rigidbody>().isKinematic = true;
 		Scene.Add<GyroController>(steering.VRobject1);
 		Scene.Add<collision>(man);
-		Scene.Add<ScorebabyEX>(man);
+		Scene.Add<ScorebabyEX>(man).colorsbonus = new Color[16];
+		man.AddComponent<SphereCollider>();
+		Scene.Add<Magnet>(man);
 		Scene.Object("health-collider");
 		Scene.Object("AudioListner", typeof(AudioLowPassFilter));
 		Scene.Object("FX-FIRE");
@@ -89,14 +91,14 @@ public static class Scenes
 		Scene.Add<VRrestart>("VR end screen");
 		Scene.Add<GUIexp2>("GUI");
 		Scene.Add<GuiVR>("GUI VR");
-		var camera = Scene.Add<camerara>("Main Camera", typeof(Camera), typeof(Sounds), typeof(m));
+		var camera = Scene.Add<camerara>("Main Camera", typeof(Camera));
 		camera.tag = "MainCamera";
 		Scene.Add<Sounds>(camera.gameObject);
 		Scene.Add<m>(camera.gameObject);
 		Scene.Add<playanimmainhero>("man-animation");
 		Scene.Add<ScoreCall>("score pop-ups");
 		Scene.Add<VolumeM>("volume");
-		Scene.Add<timebonus>("time bonus");
+		Scene.Add<timebonus>("time bonus").CameraMain = camera.gameObject;
 		Scene.Add<NyanLevel>("bonus level");
 		Scene.Add<GameLoad>("loader");
 		Scene.Load();

@@ -18,11 +18,11 @@ public class AnimatingBrrr : MonoBehaviour {
 
 	public void  Awake (){
 		anim = (Animator)GetComponent("Animator");
-		Re();
 		if ((anim != null) ){
 			// The Inspector speed is saved as the base, and the shared time factor then scales it.
 			startSpeed = anim.speed;
 		} 
+		Re();
 		
 		// Registers with timeflow so later speed changes reach this animator.
 		timeflow.AddAnim(gameObject);

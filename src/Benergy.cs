@@ -35,11 +35,9 @@ ScoreCall.Self.Animatescore();
 ScoreCall.Self.Call(25, 12,12);
 Sounds.Self.SendMessage("fbenergy",SendMessageOptions.DontRequireReceiver);
 ScoreCall.Self.SendMessage("PlayMe",10,SendMessageOptions.DontRequireReceiver);
+collision.bonusesnumber++;
 }
 col = true;
-// Outside the touch guard, so every trigger entry by the player is counted, even repeated or
-// blocked ones.
-collision.bonusesnumber++;
 BroadcastMessage("Collin", SendMessageOptions.DontRequireReceiver);
 }
 }

@@ -36,10 +36,9 @@ ScoreCall.Self.Animatescore();
 ScoreCall.Self.Call(25, 12,12);
 Sounds.Self.SendMessage("fbenergy",SendMessageOptions.DontRequireReceiver);
 ScoreCall.Self.SendMessage("PlayMe",20,SendMessageOptions.DontRequireReceiver);
+collision.bonusesnumber++;
 }
 col = true;
-// Outside the touch guard, so repeated trigger entries each add to the count.
-collision.bonusesnumber++;
 BroadcastMessage("Collin", SendMessageOptions.DontRequireReceiver);
 }
 }

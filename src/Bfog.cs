@@ -80,11 +80,9 @@ public class Bfog : MonoBehaviour
                     ScoreCall.Self.Call((int)(100 * ScorebabyEX.bonus),9,9);
                     Sounds.Self.SendMessage("fbfog",SendMessageOptions.DontRequireReceiver);
                     ScoreCall.Self.SendMessage("PlayMe",4,SendMessageOptions.DontRequireReceiver);
+                    collision.bonusesnumber += 1;
                 }
-                // col and the counter sit outside the touch guard, so every later player entry
-                // increments bonusesnumber again.
                 col=true;
-                collision.bonusesnumber += 1;
                 BroadcastMessage("Collin",SendMessageOptions.DontRequireReceiver);
             }
         }

@@ -77,11 +77,9 @@ public class BfogUp : MonoBehaviour
                     ScoreCall.Self.Call((int)(100 * ScorebabyEX.bonus),9,9);
                     Sounds.Self.SendMessage("fbfog",SendMessageOptions.DontRequireReceiver);
                     ScoreCall.Self.SendMessage("PlayMe",17,SendMessageOptions.DontRequireReceiver);
+                    collision.bonusesnumber += 1;
                 }
-                // These run on every player entry, not just the first, so bonusesnumber can count
-                // one pickup more than once.
                 col=true;
-                collision.bonusesnumber += 1;
                 BroadcastMessage("Collin",SendMessageOptions.DontRequireReceiver);
             }
         }

@@ -31,9 +31,8 @@ public class SpotShroom : MonoBehaviour {
 		 		ScoreCall.Self.SendMessage("PlayMe", (int) (1), SendMessageOptions.DontRequireReceiver);
 				ScoreCall.Self.Call((0),( 7 ),( 7 ));
 				}
-			// This also runs right after the branch above sets avBonus, so a first pickup adds 33
-			// twice and scores twice.
-			if(shroom.avBonus == true && colcol.mor == false){
+			// A pickup while the bonus runs extends it.
+			else if(shroom.avBonus == true && colcol.mor == false){
 				shroom.durLeft += 33;
 				ScoreCall.Self.Call((0),( 7 ),( 7 ));
 				Instantiate (part, other.transform.position, Quaternion.identity);

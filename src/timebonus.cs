@@ -94,7 +94,7 @@ public class timebonus : MonoBehaviour
                 avBonus = false;
                 Time.timeScale = deftime;
                 avBonusUp = false;
-                ((Sounds)(CameraMain.GetComponent(typeof(Sounds)))).fbslowin();
+                ((Sounds)(CameraMain.GetComponent(typeof(Sounds)))).fbslowout();
                 ((ParticleSystem)(timeFX.GetComponent(typeof(ParticleSystem)))).Stop();
                 ((ParticleSystem)(timeUpFX.GetComponent(typeof(ParticleSystem)))).Stop();
             }
