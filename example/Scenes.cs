@@ -78,8 +78,17 @@ public static class Scenes
 		Scene.Add<ScorebabyEX>(man).colorsbonus = new Color[16];
 		man.AddComponent<SphereCollider>();
 		Scene.Add<Magnet>(man);
-		Scene.Object("health-collider");
-		Scene.Object("AudioListner", typeof(AudioLowPassFilter));
+		// The hero's hit box, his ragdoll of three bones, and the restart of the run.
+		var health = Scene.Object("health-collider", typeof(BoxCollider));
+		health.transform.parent = man.transform;
+		var crash = Scene.Add<colcol>(health);
+		var ragdoll = Scene.Object("ragdoll");
+		ragdoll.transform.parent = man.transform;
+		for (int i = 0; i < 3; i++) Scene.Object("bone" + i, typeof(Rigidbody), typeof(CharacterJoint)).transform.parent = ragdoll.transform;
+		var ragdollDeath = Scene.Add<DeadMan>(ragdoll);
+		Scene.Add<Mortis>(man);
+		var music = Scene.Object("AudioListner", typeof(AudioLowPassFilter));
+		man.GetComponent<collision>().mus = crash.mus = music;
 		Scene.Object("FX-FIRE");
 		var shaft = Scene.Add<DeusExExp>(man);
 		shaft.target = man;
@@ -92,10 +101,11 @@ public static class Scenes
 		Scene.Add<GUIexp2>("GUI");
 		Scene.Add<GuiVR>("GUI VR");
 		var camera = Scene.Add<camerara>("Main Camera", typeof(Camera));
+		crash.camolo = ragdollDeath.camolo = camera.gameObject;
 		camera.tag = "MainCamera";
 		Scene.Add<Sounds>(camera.gameObject);
 		Scene.Add<m>(camera.gameObject);
-		Scene.Add<playanimmainhero>("man-animation");
+		crash.anim = ragdollDeath.anim = Scene.Add<playanimmainhero>("man-animation").gameObject;
 		Scene.Add<ScoreCall>("score pop-ups");
 		Scene.Add<VolumeM>("volume");
 		Scene.Add<timebonus>("time bonus").CameraMain = camera.gameObject;

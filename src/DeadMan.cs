@@ -85,11 +85,6 @@ public class DeadMan : MonoBehaviour {
 				collision.res.z = 00; 
 					// restart is always true, so this branch runs only when Options.VR is true.
 					if(Options.VR == restart){
-                         Mortis.dead = true;
-				         ((collision)target.GetComponent(typeof(collision))).Death();
-				         collision.res.x = 00; 
-				         collision.res.y = 00; 
-				         collision.res.z = 00; 
 						 VRrestart.Self.GameEnded();
 					}
 			    }	

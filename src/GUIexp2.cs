@@ -252,12 +252,12 @@ public partial class GUIexp2 : MonoBehaviour
 	
 	public void LiRe()
 	{
-		
+		living();
 	}
 	
 	public void LiPlu(int li)
 	{
-		
+		Lives(li);
 	}
 
 	public void Multiply ()

@@ -163,13 +163,12 @@ public class GuiVR : MonoBehaviour {
 	}
 		
 	/// <summary>
-	/// Does nothing at zero lives or when lives equal the maximum. lifearr[4] is used only when the
-	/// maximum is one life.
+	/// Does nothing at zero lives. lifearr[4] is used only when the maximum is one life.
 	/// </summary>
 	public void Lives (int lifess) {
 		
 		
-		if(lifess>0&&lifess!=collision.maxLives){
+		if(lifess>0){
 			if(lifess==1&&collision.maxLives>1){
 				lifearr[0].SetActive(true);
 				lifearr[1].SetActive(false);

@@ -223,11 +223,10 @@ public class collision : MonoBehaviour
         top10 = (int)(arr[9]);
         prelast = last.Join(",");
         PlayerPrefs.SetString("PrevGames", prelast);
-        // lasttop is the 0-based rank of fscore, or 10 when it is not found. Only indices 0 to 8
-        // are checked, so a score in tenth place still reads 10. When scores tie, the first one
-        // found wins.
+        // lasttop is the 0-based rank of fscore, or 10 when it is not in the top ten. When scores
+        // tie, the first one found wins.
         lasttop = 10;
-        for (var i = 0; i < 9; i++)
+        for (var i = 0; i < 10; i++)
         {
             if (!RuntimeServices.EqualityOperator(arr[i], fscore))
             {

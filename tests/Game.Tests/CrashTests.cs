@@ -1,0 +1,244 @@
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+public class CrashTests
+{
+	static GameObject man;
+
+	// The run after the spawn immunity and the loading countdown are over.
+	static GameObject Run(System.Action prefs = null, bool vr = false)
+	{
+		colcol.mor = false;
+		m.deadly = m.shaking = false;
+		Mortis.dead = false;
+		DeadMan.walking = false;
+		GUIexp2.afterlife = false;
+		GameLoad.decay = 5;
+		man = RunTests.Run(prefs, vr ? 2 : 0, vr);
+		Loop.Run(5);
+		return man;
+	}
+
+	static void Hit(string tag)
+	{
+		var wall = Scene.Object("wall " + tag, typeof(BoxCollider));
+		wall.tag = tag;
+		GameObject.Find("health-collider").SendMessage("OnTriggerEnter", wall.GetComponent<Collider>());
+	}
+
+	static void GoToBackground()
+	{
+		foreach (var go in Loop.Objects()) go.SendMessage("OnApplicationPause", true, SendMessageOptions.DontRequireReceiver);
+	}
+
+	[Fact]
+	public void ACrashTakesALifeShakesTheCameraAndTheHeroRevivesAtTheCheckpoint()
+	{
+		Run();
+		collision.res = new Vector3(3, -20, 4);
+		Magnet.durLeft = 50;
+		ScoreCall.Self.Change();
+		var camera = m.Self.transform;
+		var rest = camera.localPosition;
+		var bone = GameObject.Find("bone0").GetComponent<Rigidbody>();
+		Assert.True(bone.isKinematic);
+		Hit("1world");
+		Assert.Equal(2, collision.lifes);
+		Assert.True(m.deadly);
+		Assert.False(bone.isKinematic);
+		Assert.Equal(0, Magnet.durLeft);
+		Assert.Equal(1, ScorebabyEX.mscore);
+		Assert.False(GameObject.Find("health-collider").GetComponent<Collider>().enabled);
+		Loop.Frame();
+		Assert.NotEqual(rest, camera.localPosition);
+		Makina.brake = 10;
+		Loop.Run(3);
+		Assert.True(Vector3.Distance(new Vector3(3, -20, 4), man.transform.position) < 1);
+		Assert.Equal(100, Makina.brake);
+		Assert.False(m.deadly);
+		Assert.Equal(rest, camera.localPosition);
+		Assert.True(DeadMan.immo);
+		Hit("2world");
+		Assert.Equal(2, collision.lifes);
+		Loop.Run(2.5f);
+		Assert.False(DeadMan.immo);
+
+		collision.res = new Vector3(0, -30, 0);
+		Hit("protector");
+		Assert.Equal(new Vector3(0, -30, 0), man.transform.position);
+		Assert.Equal(2, collision.lifes);
+		Assert.Empty(Loop.Errors);
+	}
+
+	[Fact]
+	public void TheLastLifeEndsTheGameSavesTheScoreAndRestarts()
+	{
+		Run(() =>
+		{
+			for (int i = 1; i <= 10; i++) PlayerPrefs.SetInt("Player Score" + i, 1100 - i * 100);
+			PlayerPrefs.SetInt("Nfly", 4);
+			PlayerPrefs.SetInt("Money", 70);
+		});
+		man.GetComponent<Rigidbody>().isKinematic = true;
+		collision.lifes = 1;
+		ScorebabyEX.trueScore = 150;
+		collision.bonusesnumber = 6;
+		Loop.Frame();
+		int score = ScorebabyEX.score;
+		Assert.Equal(150, score);
+		Hit("3world");
+		Loop.Run(3);
+		Assert.Equal(new[] { 1000, 900, 800, 700, 600, 500, 400, 300, 200, score }, TopTen());
+		Assert.Contains("," + score, PlayerPrefs.GetString("PrevGames"));
+		Assert.Equal(70, PlayerPrefs.GetInt("Money"));
+		Assert.Equal(6, PlayerPrefs.GetInt("BC"));
+		Assert.True(GuiVR.Self.topnums[9].activeSelf);
+		Assert.False(GuiVR.Self.topnums[10].activeSelf);
+		Loop.Frame();
+		Assert.False(Mortis.dead);
+		Assert.Equal(3, collision.lifes);
+		Assert.Equal(6, PlayerPrefs.GetInt("Nfly"));
+	}
+
+	static int[] TopTen()
+	{
+		var top = new int[10];
+		for (int i = 0; i < 10; i++) top[i] = PlayerPrefs.GetInt("Player Score" + (i + 1));
+		return top;
+	}
+
+	static void Gaze(string name)
+	{
+		var aim = VRrestart.Self.Aim.transform;
+		aim.position = new Vector3(500, 500, 0);
+		var button = Scene.Object(name, typeof(BoxCollider));
+		button.transform.position = aim.position + new Vector3(0, 0, 5);
+		Loop.Run(1);
+		button.SetActive(false);
+	}
+
+	[Fact]
+	public void InVRTheEndScreenOpensOnceAndAGazeContinuesOrGoesToTheMenu()
+	{
+		Run(vr: true);
+		collision.lifes = 1;
+		ScorebabyEX.trueScore = 12345;
+		Hit("1world");
+		Loop.Run(3);
+		Assert.True(VRrestart.Self.Activity);
+		Assert.Equal(0, Time.timeScale);
+		Assert.True(GUIexp2.paused);
+		Assert.Single(TopTen(), s => s >= 12345);
+		Gaze("GameEnd-PLAY-Off");
+		Assert.False(VRrestart.Self.Activity);
+		Assert.True(GUIexp2.afterlife);
+		GUIexp2.Self.CountAnimator.Play("Off");
+		Loop.Frame();
+		Assert.False(GUIexp2.paused);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(GUIexp2.afterlife);
+
+		VRrestart.Self.GameEnded();
+		Gaze("GameEnd-MENU-Off");
+		Assert.Equal("MainMenuVR", Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void GoingToTheBackgroundPausesAndTheCountdownResumes()
+	{
+		GameLoad.decay = 5;
+		RunTests.Run();
+		GoToBackground();
+		Assert.False(GUIexp2.paused);
+		Run();
+		var body = man.GetComponent<Rigidbody>();
+		var velocity = body.velocity;
+		Assert.True(velocity.y < -10);
+		Options.Upgrades[3] = 4;
+		Options.Upgrade[3] = 1;
+		GoToBackground();
+		Assert.True(GUIexp2.paused);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(Vector3.zero, body.velocity);
+		Assert.True(GUIexp2.Self.PauseUpButtonsOn[3].activeSelf);
+		Assert.Equal("4", GUIexp2.Self.pauseuptext[3].GetComponent<TextMesh>().text);
+		Loop.Run(1);
+		Assert.Equal(Vector3.zero, body.velocity);
+
+		var on = Scene.Add<UpgradeOn>(Scene.Object("Upgrade-On"));
+		on.type = 3;
+		on.SendMessage("Action");
+		Assert.Equal(0, Options.Upgrade[3]);
+		Assert.True(GUIexp2.Self.PauseUpButtonsOff[3].activeSelf);
+		var off = Scene.Add<UpgradeOff>(Scene.Object("Upgrade-Off"));
+		off.type = 3;
+		off.SendMessage("Action");
+		Assert.Equal(1, Options.Upgrade[3]);
+		Options.gold = 100;
+		Options.UpgradesPrice = new[] { 50, 750, 2500 };
+		Options.UpgradesAmount = new[] { 5, 100, 500 };
+		GUIexp2.Self.UpgradeCall(3);
+		GUIexp2.Self.UpgradesBuy(0);
+		Assert.Equal(9, Options.Upgrades[3]);
+		Assert.Equal(50, PlayerPrefs.GetInt("Money"));
+		Assert.Equal(9, PlayerPrefs.GetInt("upEnergy"));
+
+		GUIexp2.Self.count = 1;
+		GUIexp2.Self.pauseanimator.Play("Pause-Off");
+		Loop.Frame();
+		Assert.False(GUIexp2.paused);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(body.velocity.y < velocity.y + 1);
+		Options.Upgrades = new int[8];
+		Options.Upgrade = new int[8];
+	}
+
+	[Fact]
+	public void TheHudFollowsEnergyBonusesLivesAndScore()
+	{
+		Run();
+		Makina.brake = 25;
+		Loop.Frame();
+		Assert.Equal(0.75f, (float)GuiVR.Self.guiMaterial.properties["_Cutoff"], 2);
+
+		timebonus.durLeft = 100;
+		timebonus.avBonus = true;
+		Loop.Frame();
+		Loop.Frame();
+		Assert.True(GuiVR.Self.bonuicons[2].activeSelf);
+		float full = (float)GuiVR.Self.bMaterial.properties["_Cutoff"];
+		Loop.Run(2);
+		Assert.True((float)GuiVR.Self.bMaterial.properties["_Cutoff"] > full + 0.1f);
+		timebonus.durLeft = 0;
+		Loop.Run(1);
+
+		var icons = GuiVR.Self.lifearr;
+		collision.lifes = 2;
+		Loop.Frame();
+		Assert.True(icons[1].activeSelf);
+		Assert.False(icons[2].activeSelf);
+		Scene.Add<BLife>(Scene.Object("life")).SendMessage("OnTriggerEnter", man.GetComponent<Collider>());
+		Loop.Frame();
+		Assert.True(icons[2].activeSelf);
+
+		man.GetComponent<Rigidbody>().isKinematic = true;
+		ScoreCall.Self.Change();
+		Loop.Frame();
+		Loop.Frame();
+		Assert.Equal("X2", GuiVR.Self.ScoreText.GetComponent<TextMesh>().text);
+		Assert.Equal("" + ScorebabyEX.score, GuiVR.Self.ScoreNumber.GetComponent<TextMesh>().text);
+	}
+
+	[Fact]
+	public void OneLifeRunsShowTheirSingleIcon()
+	{
+		Run(() => PlayerPrefs.SetInt("bH", 1));
+		GuiVR.Self.lifearr[4].SetActive(false);
+		collision.Self.lie = 0;
+		Loop.Frame();
+		Assert.True(GuiVR.Self.lifearr[4].activeSelf);
+		Assert.True(GuiVR.Self.unlife5.activeSelf);
+	}
+}
