@@ -101,9 +101,10 @@ public static class Scenes
 		Scene.Add<GUIexp2>("GUI");
 		Scene.Add<GuiVR>("GUI VR");
 		var camera = Scene.Add<camerara>("Main Camera", typeof(Camera));
+		camera.target = man.transform;
 		crash.camolo = ragdollDeath.camolo = camera.gameObject;
 		camera.tag = "MainCamera";
-		Scene.Add<Sounds>(camera.gameObject);
+		Scene.Add<Sounds>(camera.gameObject).myMusic = new[] { new AudioClip { name = "run theme", length = 120 } };
 		Scene.Add<m>(camera.gameObject);
 		crash.anim = ragdollDeath.anim = Scene.Add<playanimmainhero>("man-animation").gameObject;
 		Scene.Add<ScoreCall>("score pop-ups");

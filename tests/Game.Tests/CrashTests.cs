@@ -40,7 +40,6 @@ public class CrashTests
 		Magnet.durLeft = 50;
 		ScoreCall.Self.Change();
 		var camera = m.Self.transform;
-		var rest = camera.localPosition;
 		var bone = GameObject.Find("bone0").GetComponent<Rigidbody>();
 		Assert.True(bone.isKinematic);
 		Hit("1world");
@@ -51,13 +50,14 @@ public class CrashTests
 		Assert.Equal(1, ScorebabyEX.mscore);
 		Assert.False(GameObject.Find("health-collider").GetComponent<Collider>().enabled);
 		Loop.Frame();
-		Assert.NotEqual(rest, camera.localPosition);
+		Assert.True(m.Self.moved);
+		Assert.NotEqual(m.Self.restPosition, camera.localPosition);
 		Makina.brake = 10;
 		Loop.Run(3);
 		Assert.True(Vector3.Distance(new Vector3(3, -20, 4), man.transform.position) < 1);
 		Assert.Equal(100, Makina.brake);
 		Assert.False(m.deadly);
-		Assert.Equal(rest, camera.localPosition);
+		Assert.False(m.Self.moved);
 		Assert.True(DeadMan.immo);
 		Hit("2world");
 		Assert.Equal(2, collision.lifes);
