@@ -23,7 +23,6 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 deltaPosition;
-		public Vector2 position;
 	}
 
 	public class Gyroscope
@@ -107,7 +106,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public bool isDone { get { return true; } }
-		public float progress { get { return 1; } }
 	}
 
 	public sealed class WaitForSeconds
@@ -125,10 +123,8 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out var v) && v is int i ? i : defaultValue; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
-		public static float GetFloat(string key, float defaultValue) { return values.TryGetValue(key, out var v) && v is float f ? f : defaultValue; }
+		public static int GetInt(string key) { return values.TryGetValue(key, out var v) && v is int i ? i : 0; }
+		public static float GetFloat(string key) { return values.TryGetValue(key, out var v) && v is float f ? f : 0; }
 		public static string GetString(string key) { return values.TryGetValue(key, out var v) && v is string s ? s : ""; }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }

@@ -21,7 +21,6 @@ namespace UnityEngine
 		internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
 		public void Play(string stateName) { state = stateName; stateTime = 0; }
-		public void Play(string stateName, int layer) { Play(stateName); }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			// A state counts one unit of normalized time a second (at speed 1), as a one second clip.
@@ -84,7 +83,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Texture mainTexture;
 		public Material() { }
 		internal readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 		public void SetColor(string name, Color value) { properties[name] = value; }
@@ -100,7 +98,6 @@ namespace UnityEngine
 		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 		Material materialValue = new Material();
 		public Material material { get { return materialValue; } set { materialValue = value; } }
-		public Material sharedMaterial { get { return materialValue; } set { materialValue = value; } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -147,8 +144,6 @@ namespace UnityEngine
 			return r.Contains(p);
 		}
 		public static bool Button(Rect position, string text) { return Input.GetMouseButtonDown(0) && Inside(position); }
-		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text); }
-		public static bool Button(Rect position, Texture image, GUIStyle style) { return Button(position, ""); }
 		public static bool RepeatButton(Rect position, string text, GUIStyle style) { return Input.GetMouseButton(0) && Inside(position); }
 		public static bool Toggle(Rect position, bool value, string text) { return Button(position, text) ? !value : value; }
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
@@ -157,6 +152,5 @@ namespace UnityEngine
 			return leftValue + (Input.mousePosition.x - position.x) / position.width * (rightValue - leftValue);
 		}
 		public static void Label(Rect position, string text) { labels.Add(text); }
-		public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
 	}
 }

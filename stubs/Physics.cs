@@ -47,7 +47,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		internal virtual bool Hit(Ray ray, out float distance)
 		{
 			// An axis-aligned box from the object's position and scale (a unit cube, scaled).
@@ -107,7 +106,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
@@ -126,7 +124,7 @@ namespace UnityEngine
 					if (col.Hit(ray, out float d) && d <= maxDistance && (!any || d < hitInfo.distance))
 					{
 						any = true;
-						hitInfo = new RaycastHit { collider = col, distance = d, point = ray.origin + ray.direction * d };
+						hitInfo = new RaycastHit { collider = col, distance = d };
 					}
 				}
 			}

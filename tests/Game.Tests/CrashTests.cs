@@ -9,11 +9,6 @@ public class CrashTests
 	// The run after the spawn immunity and the loading countdown are over.
 	static GameObject Run(System.Action prefs = null, bool vr = false)
 	{
-		colcol.mor = false;
-		m.deadly = m.shaking = false;
-		Mortis.dead = false;
-		DeadMan.walking = false;
-		GUIexp2.afterlife = false;
 		GameLoad.decay = 5;
 		man = RunTests.Run(prefs, vr ? 2 : 0, vr);
 		Loop.Run(5);

@@ -90,6 +90,7 @@ public class ExtrasTests
 	public void TheMenuMusicPicksAnotherClipWhenOneEndsAndFollowsTheVolume()
 	{
 		Loop.ClearPrefs();
+		Options.sett = false;
 		Scenes.Menu();
 		Loop.Frame();
 		var music = GameObject.Find("music").GetComponent<musicmenu>();

@@ -8,14 +8,6 @@ public class PickupTests
 
 	static GameObject Run()
 	{
-		Makina.avBonus = false;
-		Magnet.avBonus = false;
-		shroom.avBonus = false;
-		shroom.fbonus = false;
-		timebonus.avBonus = false;
-		timebonus.durLeft = 0;
-		colcol.mor = false;
-		collision.bonusesnumber = 0;
 		return man = RunTests.Run();
 	}
 

@@ -14,10 +14,15 @@ public class RunTests
 		Options.Ctype = controlType;
 		Options.VR = vr;
 		PlayerPrefs.SetInt("Ctype", controlType);
+		// The statics a run leaves behind, as a new process starts them.
 		ScorebabyEX.mscore = 1;
-		GUIexp2.paused = false;
+		GUIexp2.paused = GUIexp2.afterlife = false;
 		NyanLevel.Nya = false;
 		GameLoad.game = true;
+		Makina.avBonus = Magnet.avBonus = shroom.avBonus = shroom.fbonus = timebonus.avBonus = false;
+		timebonus.durLeft = 0;
+		colcol.mor = m.deadly = m.shaking = Mortis.dead = DeadMan.walking = false;
+		collision.bonusesnumber = 0;
 		var man = Scenes.Game();
 		Loop.Frame();
 		return man;
