@@ -109,6 +109,24 @@ public class RunTests
 	}
 
 	[Fact]
+	public void FollowersKeepBelowTheHeroAndTheOlderGeneratorsPlaceTheirPrefabs()
+	{
+		var man = Run();
+		var barrier = Scene.Add<barrierfollow>(Scene.Object("barrier"));
+		var plane = Scene.Add<planefollow>(Scene.Object("plane"));
+		var chunks = Scene.Add<bi>(Scene.Object("chunks"));
+		var spin = Scene.Add<DeusExSpin>(Scene.Object("spin course"));
+		var course = Scene.Add<DeusEx>(Scene.Object("course"));
+		Loop.Run(3);
+		Assert.Equal(man.transform.position.y - 150, barrier.transform.position.y, 3);
+		Assert.Equal(Makina.MenPos.y - 650, plane.transform.position.y, 3);
+		Assert.True(chunks.lastOne - man.transform.position.y < -150);
+		Assert.True(spin.lastOne - man.transform.position.y < -500);
+		Assert.True(course.lastOne - man.transform.position.y < -150);
+		Assert.Empty(Loop.Errors);
+	}
+
+	[Fact]
 	public void ForksAndCheckpointsSteerTheShaft()
 	{
 		var man = Run();
