@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The localized texts of one language, read from Resources/<language>.txt: one "key=text" line
-/// each, "<sep>" standing for a line break that the callers put in.
+/// The localized texts of one language, read from Resources/English.txt or Russian.txt: one
+/// "key=text" line each, "&lt;sep&gt;" standing for a line break that the callers put in.
 /// </summary>
 public class TextManager
 {
