@@ -274,13 +274,7 @@ namespace StandIn
 			foreach (var pair in map) if (pair.Value is Component c && !(c is Transform)) Remap(c, map);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			loading = wasLoading;
-			if (!loading)
-			{
-				var wake = pending.ToArray();
-				pending.Clear();
-				foreach (var b in wake) if (Alive(b) && b.gameObject.activeInHierarchy) Wake(b);
-			}
+			if (!wasLoading) EndLoading();
 			return map[original];
 		}
 
