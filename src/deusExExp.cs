@@ -445,17 +445,17 @@ public void Emp()
              }
              
              
-            // Each branch gets three tunnels stacked 60 apart below its fork point. Only indices
-            // 0-14 of a world pool are used here.
+            // Each branch gets three tunnels stacked 60 apart below its fork point, drawn from the
+            // whole world pool.
             for(var i0=0;i0<3;i0++) 
             {
            
-            var randomNumber121 = Random.Range(0,15);
+            var randomNumber121 = Random.Range(0,world1.Length);
            
             if(ch==0) 
             { 
                     // A busy slot undoes the step, so the loop keeps drawing until it finds a free
-                    // slot among the first 15.
+                    // slot.
                     if(!world1[randomNumber121].active)
                     {
                         // The piece is parented to the fork so the local fork point follows the
@@ -515,7 +515,7 @@ public void Emp()
             
         for(var i1=0;i1<3;i1++) 
             {
-            var randomNumber222 = Random.Range(0,15);
+            var randomNumber222 = Random.Range(0,world1.Length);
             if(ch2==0) 
             { 
                     if(!world1[randomNumber222].active)
@@ -596,7 +596,7 @@ public void Emp()
              for(var k=0;k<3;k++) 
             {
            
-            var randomNumber121 = Random.Range(0,15);
+            var randomNumber121 = Random.Range(0,world1.Length);
            
             if(ch==0) 
             { 
@@ -658,7 +658,7 @@ public void Emp()
             
         for(var k1=0;k1<3;k1++) 
             {
-            var randomNumber2222 = Random.Range(0,15);
+            var randomNumber2222 = Random.Range(0,world1.Length);
             if(ch2==0) 
             { 
                     if(!world1[randomNumber2222].active)
@@ -714,7 +714,7 @@ public void Emp()
             
         for(var k2=0;k2<3;k2++) 
             {
-            var randomNumber2223 = Random.Range(0,15);
+            var randomNumber2223 = Random.Range(0,world1.Length);
             if(ch3==0) 
             { 
                     if(!world1[randomNumber2223].active)
