@@ -17,22 +17,20 @@ public static class Scenes
 		Scene.Fill(options);
 		options.colors = new Color[16];
 		options.backlights = new Vector3[16];
+		// The VR or flat menu flag is set before camera1 starts, as the scene file orders them.
+		if (vr) Scene.Add<ForVRMenu>("VR menu");
+		else Scene.Add<ForNormalMenu>("normal menu");
 		var camera = Scene.Object("Main Camera", typeof(Camera));
 		camera.tag = "MainCamera";
 		Scene.Add<camera1>(camera);
 		if (vr)
 		{
-			Scene.Add<ForVRMenu>("VR menu");
 			Scene.Add<VRslider>(camera);
 			Scene.Object("VR-RayDirection").transform.position = new Vector3(0, 0, 2);
 			Scene.Object("VR-CursorColliderA");
 			Scene.Add<CursorSize>("VR-Cursor");
 		}
-		else
-		{
-			Scene.Add<ForNormalMenu>("normal menu");
-			Scene.Add<slider>(camera);
-		}
+		else Scene.Add<slider>(camera);
 		for (int i = 0; i < 15; i++)
 		{
 			options.badges[i].AddComponent<BoxCollider>();
@@ -66,16 +64,18 @@ public static class Scenes
 		Scene.Begin();
 		var man = Scene.Object("man", typeof(Rigidbody), typeof(BoxCollider));
 		man.tag = "Player";
-		// Makina alone pushes the hero down, up to the world's speed limit.
+		// Makina alone pushes the hero down; his drag levels the fall off at the world's speed limit.
 		man.GetComponent<Rigidbody>().useGravity = false;
+		man.GetComponent<Rigidbody>().drag = 0.1f;
 		Scene.Add<badger>(man);
 		Scene.Add<Makina>(man);
 		var steering = Scene.Add<iphone2>(man);
 		// The VR head: its gyroscope controller gives the head turn that steers in VR.
 		steering.VRobject1.AddComponent<Rigidbody>().isKinematic = true;
 		Scene.Add<GyroController>(steering.VRobject1);
-		Scene.Add<collision>(man);
+		// ScorebabyEX comes before collision, so a restart's "Re" clears the score before Top() reads it.
 		Scene.Add<ScorebabyEX>(man).colorsbonus = new Color[16];
+		Scene.Add<collision>(man);
 		man.AddComponent<SphereCollider>();
 		Scene.Add<Magnet>(man);
 		// The hero's hit box, his ragdoll of three bones, and the restart of the run.
@@ -99,10 +99,18 @@ public static class Scenes
 			foreach (var segment in pool) Scene.Add<decayExExp>(segment);
 		Scene.Add<VRrestart>("VR end screen");
 		Scene.Add<GUIexp2>("GUI");
-		Scene.Add<GuiVR>("GUI VR");
+		// The HUD's icons start hidden; bonuicons is sized 10 as the scene file had it (the magnet shows icon 9).
+		var hud = Scene.Add<GuiVR>("GUI VR");
+		Array.Resize(ref hud.bonuicons, 10);
+		Scene.Fill(hud);
+		foreach (var icon in hud.lifearr) icon.SetActive(false);
+		foreach (var icon in hud.bonuicons) icon.SetActive(false);
 		var camera = Scene.Add<camerara>("Main Camera", typeof(Camera));
 		camera.target = man.transform;
 		crash.camolo = ragdollDeath.camolo = camera.gameObject;
+		ragdollDeath.comcol = crash.comcol;
+		ragdollDeath.comstuff = crash.comstuff;
+		ragdollDeath.makifire = crash.makifire;
 		camera.tag = "MainCamera";
 		Scene.Add<Sounds>(camera.gameObject).myMusic = new[] { new AudioClip { name = "run theme", length = 120 } };
 		Scene.Add<m>(camera.gameObject);

@@ -102,8 +102,8 @@ public class collision : MonoBehaviour
     }
 
     /// <summary>
-    /// Resets run state from PlayerPrefs. Top() runs here while the current score may still be
-    /// nonzero.
+    /// Resets run state from PlayerPrefs. Top() runs here too, so ScorebabyEX (before this script
+    /// on the hero) has cleared the score first, or a restart would enter the last score again.
     /// </summary>
     public virtual void Re()
     {

@@ -14,6 +14,7 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public float mass = 1;
+		public float drag;
 		public bool useGravity = true;
 		public bool isKinematic;
 		public RigidbodyInterpolation interpolation;
@@ -38,6 +39,7 @@ namespace UnityEngine
 		{
 			if (isKinematic) return;
 			if (useGravity) velocity += new Vector3(0, -9.81f, 0) * dt;
+			velocity *= Math.Max(0, 1 - drag * dt);
 			transform.position += velocity * dt;
 		}
 	}

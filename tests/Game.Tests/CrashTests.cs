@@ -53,6 +53,7 @@ public class CrashTests
 		Assert.Equal(100, Makina.brake);
 		Assert.False(m.deadly);
 		Assert.False(m.Self.moved);
+		Assert.True(GameObject.Find("health-collider").GetComponent<colcol>().makifire.activeSelf);
 		Assert.True(DeadMan.immo);
 		Hit("2world");
 		Assert.Equal(2, collision.lifes);
@@ -92,6 +93,7 @@ public class CrashTests
 		Assert.False(GuiVR.Self.topnums[10].activeSelf);
 		Loop.Frame();
 		Assert.False(Mortis.dead);
+		Assert.Single(PlayerPrefs.GetString("PrevGames").Split(','), game => game == "" + score);
 		Assert.Equal(3, collision.lifes);
 		Assert.Equal(6, PlayerPrefs.GetInt("Nfly"));
 	}
@@ -208,8 +210,17 @@ public class CrashTests
 		Assert.True((float)GuiVR.Self.bMaterial.properties["_Cutoff"] > full + 0.1f);
 		timebonus.durLeft = 0;
 		Loop.Run(1);
+		Magnet.durLeft = 100;
+		Magnet.avBonus = true;
+		Loop.Frame();
+		Loop.Frame();
+		Assert.Equal(new[] { GuiVR.Self.bonuicons[8] }, System.Array.FindAll(GuiVR.Self.bonuicons, icon => icon.activeSelf));
+		Assert.Empty(Loop.Errors);
+		Magnet.durLeft = 0;
+		Loop.Run(1);
 
 		var icons = GuiVR.Self.lifearr;
+		Assert.False(icons[4].activeSelf);
 		collision.lifes = 2;
 		Loop.Frame();
 		Assert.True(icons[1].activeSelf);
@@ -230,7 +241,6 @@ public class CrashTests
 	public void OneLifeRunsShowTheirSingleIcon()
 	{
 		Run(() => PlayerPrefs.SetInt("bH", 1));
-		GuiVR.Self.lifearr[4].SetActive(false);
 		collision.Self.lie = 0;
 		Loop.Frame();
 		Assert.True(GuiVR.Self.lifearr[4].activeSelf);

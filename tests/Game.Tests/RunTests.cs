@@ -83,7 +83,7 @@ public class RunTests
 		Loop.Seed(5);
 		var man = Run();
 		var shaft = man.GetComponent<DeusExExp>();
-		Loop.Run(12);
+		Loop.Run(16);
 		Assert.True(man.transform.position.y < -250);
 		Assert.True(DeusExExp.lastOne - man.transform.position.y < -200);
 		int active = 0;
@@ -186,10 +186,10 @@ public class RunTests
 		var body = man.GetComponent<Rigidbody>();
 		Input.gyro.gravity = new Vector3(0.4f, 0, -1);
 		Loop.Run(1);
-		Assert.Equal(10, body.velocity.x, 1);
+		Assert.Equal(9.9, body.velocity.x, 1);
 		Input.gyro.gravity = new Vector3(5, 0, -1);
 		Loop.Run(1);
-		Assert.Equal(42, body.velocity.x, 3);
+		Assert.Equal(42 * (1 - 0.1f * Loop.Step), body.velocity.x, 3);
 		Input.gyro.gravity = new Vector3(0, 0, -1);
 
 		man = Run(() => PlayerPrefs.SetFloat("SensT", 5), controlType: 1);
@@ -274,11 +274,14 @@ public class RunTests
 	{
 		var man = Run();
 		var makina = man.GetComponent<Makina>();
+		Loop.Run(10);
+		float falling = man.GetComponent<Rigidbody>().velocity.y;
 		Input.keys.Add("space");
 		Loop.Run(1);
 		Assert.Equal(80, Makina.brake, 0);
 		Assert.Equal(0.5f, makina.unbonus);
 		Assert.Equal(-20, makina.speedlimit, 1);
+		Assert.True(man.GetComponent<Rigidbody>().velocity.y > falling + 2);
 		Input.keys.Clear();
 		Loop.Frame();
 		Assert.Equal(1, makina.unbonus);
