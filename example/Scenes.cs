@@ -118,6 +118,7 @@ public static class Scenes
 		Scene.Add<ScoreCall>("score pop-ups");
 		Scene.Add<VolumeM>("volume");
 		Scene.Add<timebonus>("time bonus").CameraMain = camera.gameObject;
+		Scene.Add<shroom>("bonus timers");
 		Scene.Add<NyanLevel>("bonus level");
 		Scene.Add<GameLoad>("loader");
 		Scene.Load();

@@ -110,6 +110,48 @@ public class shroom : MonoBehaviour
         timess = 1;
     }
 
+    /// <summary>
+    /// Drains the running mushroom, fog and alcohol bonuses at 11 units per scaled second, as
+    /// timebonus drains its own. Below 0.1 a bonus ends and its flags are cleared.
+    /// </summary>
+    public virtual void Update()
+    {
+        if (GUIexp2.paused)
+        {
+            return;
+        }
+        if (avBonus)
+        {
+            durLeft -= (Time.deltaTime * 11);
+            if ((durLeft < 0.1f))
+            {
+                durLeft = 0f;
+                avBonus = false;
+                avBonusUp = false;
+            }
+        }
+        if (fbonus)
+        {
+            fdurLeft -= (Time.deltaTime * 11);
+            if ((fdurLeft < 0.1f))
+            {
+                fdurLeft = 0f;
+                fbonus = false;
+                fbonusUp = false;
+            }
+        }
+        if (albonus)
+        {
+            aldurLeft -= (Time.deltaTime * 11);
+            if ((aldurLeft < 0.1f))
+            {
+                aldurLeft = 0f;
+                albonus = false;
+                albonusUp = false;
+            }
+        }
+    }
+
     public virtual void Main()
     {
     }

@@ -120,6 +120,37 @@ public class PickupTests
 	}
 
 	[Fact]
+	public void MushroomFogAndAlcoholAreTakenOnceAndEndByTime()
+	{
+		Run();
+		Take<Bshroom>(touches: 2);
+		Assert.Equal(1, collision.bonusesnumber);
+		Loop.Run(9);
+		Assert.True(shroom.avBonus);
+		Loop.Run(0.2f);
+		Assert.False(shroom.avBonus);
+
+		Take<Bshroom>();
+		Take<Bfog>(touches: 2);
+		Loop.Frame();
+		Assert.False(shroom.avBonus);
+		Assert.Equal(3, collision.bonusesnumber);
+		Loop.Run(9.2f);
+		Assert.False(shroom.fbonus);
+
+		float before = ScorebabyEX.trueScore;
+		Take<BalcoUp>(touches: 2);
+		Assert.True(shroom.albonus && shroom.albonusUp);
+		Assert.Equal(150, shroom.aldurLeft);
+		Assert.Equal(before + 100, ScorebabyEX.trueScore);
+		Assert.Equal(4, collision.bonusesnumber);
+		Assert.Equal(Sounds.Self.balco, GameObject.Find("TempAudio").GetComponent<AudioSource>().clip);
+		Loop.Run(13.7f);
+		Assert.False(shroom.albonus || shroom.albonusUp);
+		Assert.Empty(Loop.Errors);
+	}
+
+	[Fact]
 	public void AMushroomSpotAddsItsTimeOnce()
 	{
 		Run();
@@ -259,9 +290,8 @@ public class PickupTests
 		float yaw = obstacle.transform.eulerAngles.y;
 		Loop.Run(0.5f);
 		Assert.Equal(yaw, obstacle.transform.eulerAngles.y, 2);
-		shroom.avBonus = true;
+		Take<Bshroom>();
 		Loop.Run(0.5f);
 		Assert.NotEqual(yaw, obstacle.transform.eulerAngles.y, 2);
-		shroom.avBonus = false;
 	}
 }

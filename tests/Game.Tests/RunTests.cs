@@ -19,7 +19,7 @@ public class RunTests
 		GUIexp2.paused = GUIexp2.afterlife = false;
 		NyanLevel.Nya = false;
 		GameLoad.game = true;
-		Makina.avBonus = Magnet.avBonus = shroom.avBonus = shroom.fbonus = timebonus.avBonus = false;
+		Makina.avBonus = Magnet.avBonus = shroom.avBonus = shroom.fbonus = shroom.albonus = timebonus.avBonus = false;
 		timebonus.durLeft = 0;
 		colcol.mor = m.deadly = m.shaking = Mortis.dead = DeadMan.walking = false;
 		collision.bonusesnumber = 0;
