@@ -23,14 +23,16 @@ public static class Scenes
 		var camera = Scene.Object("Main Camera", typeof(Camera));
 		camera.tag = "MainCamera";
 		Scene.Add<camera1>(camera);
+		GameObject credits;
 		if (vr)
 		{
-			Scene.Add<VRslider>(camera);
+			credits = Scene.Add<VRslider>(camera).fantom;
 			Scene.Object("VR-RayDirection").transform.position = new Vector3(0, 0, 2);
 			Scene.Object("VR-CursorColliderA");
 			Scene.Add<CursorSize>("VR-Cursor");
 		}
-		else Scene.Add<slider>(camera);
+		else credits = Scene.Add<slider>(camera).fantom;
+		credits.GetComponent<Animator>().Controller("Caldania-OFF", "Caldania-Disappear", "Caldania-OFF");
 		for (int i = 0; i < 15; i++)
 		{
 			options.badges[i].AddComponent<BoxCollider>();
@@ -98,7 +100,10 @@ public static class Scenes
 		foreach (var pool in new[] { shaft.world1, shaft.world2, shaft.world3, shaft.empty, shaft.big, shaft.bigger, shaft.smaller, shaft.ways2, shaft.ways3 })
 			foreach (var segment in pool) Scene.Add<decayExExp>(segment);
 		Scene.Add<VRrestart>("VR end screen");
-		Scene.Add<GUIexp2>("GUI");
+		// The continue's countdown plays in unscaled time, while the run is frozen.
+		var countdown = Scene.Add<GUIexp2>("GUI").CountAnimator;
+		countdown.updateMode = AnimatorUpdateMode.UnscaledTime;
+		countdown.Controller("Off", "Count", "Off");
 		// The HUD's icons start hidden; bonuicons is sized 10 as the scene file had it (the magnet shows icon 9).
 		var hud = Scene.Add<GuiVR>("GUI VR");
 		Array.Resize(ref hud.bonuicons, 10);
@@ -120,7 +125,19 @@ public static class Scenes
 		Scene.Add<timebonus>("time bonus").CameraMain = camera.gameObject;
 		Scene.Add<shroom>("bonus timers");
 		Scene.Add<NyanLevel>("bonus level");
-		Scene.Add<GameLoad>("loader");
+		// GameLoad's prefab is the loading visual: once loading is over it fades out into the
+		// tutorial (inactive until then) or the run.
+		var loading = Scene.Add<GameLoad>("loader");
+		var visual = Scene.Add<LoadVisual>(Scene.Object("loading visual"));
+		Scene.Prefab(loading.prefab = visual.gameObject);
+		visual.anim = visual.GetComponent<Animator>();
+		visual.anim.Controller("", "LoadingScreen-FadeOut", "LoadingScreen-Off");
+		visual.baranim = visual.bar.GetComponent<Animator>();
+		visual.tapanim = visual.tap.GetComponent<Animator>();
+		Scene.Add<Tutorial>(loading.tutorobj);
+		loading.tutorobj.SetActive(false);
+		// The microphone, for the VR calibration and the VR power.
+		Scene.Add<MicControl>("microphone");
 		Scene.Load();
 		return man;
 	}

@@ -93,6 +93,20 @@ public class LoadVisual : MonoBehaviour {
 		hint = Random.Range(3,30);
 	}
 
+	/// <summary>
+	/// Once the loading countdown is over, ends the loading screen a single time: into the
+	/// tutorial when GameLoad asks for it, else straight into the run.
+	/// </summary>
+	public void Update()
+	{
+		if(GameLoad.decay < 0.1f && !loaded)
+		{
+			loaded = true;
+			CallAnim();
+			StartCoroutine(GameLoad.tutorial ? OffT() : Off());
+		}
+	}
+
 	public void CallAnim()
 	{
 		if(baranim.GetCurrentAnimatorStateInfo(0).IsName("LoadBar-idle"))

@@ -65,6 +65,11 @@ namespace StandIn
 
 		public static IEnumerable<GameObject> Objects() { return objects.ToArray(); }
 		internal static void Register(GameObject go) { objects.Add(go); }
+		internal static void Forget(GameObject go)
+		{
+			objects.Remove(go);
+			pending.RemoveAll(b => b.gameObject == go);
+		}
 
 		static bool Alive(Object o) { return (object)o != null && !o.destroyed; }
 

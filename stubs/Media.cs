@@ -1,5 +1,6 @@
 // Engine stand-in for what Unity draws and plays: animators, sounds, particles, renderers,
-// materials and text keep their state and nothing renders or plays; IMGUI answers from Input.
+// materials and text keep their state and nothing renders or plays; an animator follows the
+// controller the scene gives it; IMGUI answers from Input.
 // Not Unity.
 using System;
 using System.Collections.Generic;
@@ -13,14 +14,25 @@ namespace UnityEngine
 		public bool IsName(string name) { return state == name; }
 	}
 
+	public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+
 	public class Animator : Behaviour
 	{
 		public float speed = 1;
+		public AnimatorUpdateMode updateMode;
 		internal string state = "";
 		internal float stateTime;
 		internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		readonly Dictionary<string, string> next = new Dictionary<string, string>();
 
 		public void Play(string stateName) { state = stateName; stateTime = 0; }
+		// The animator controller that the scene gives (the host's member, not Unity's): the state
+		// it starts in, then pairs of a state and the state it goes on to once its clip ends.
+		public void Controller(string start, params string[] fromTo)
+		{
+			Play(start);
+			for (int i = 0; i + 1 < fromTo.Length; i += 2) next[fromTo[i]] = fromTo[i + 1];
+		}
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			// A state counts one unit of normalized time a second (at speed 1), as a one second clip.
@@ -28,7 +40,12 @@ namespace UnityEngine
 		}
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
-		internal void Advance(float dt) { if (enabledValue) stateTime += dt * speed; }
+		internal void Advance(float dt)
+		{
+			if (!enabledValue) return;
+			stateTime += (updateMode == AnimatorUpdateMode.UnscaledTime ? StandIn.Loop.Step : dt) * speed;
+			if (stateTime >= 1 && next.TryGetValue(state, out var to)) Play(to);
+		}
 	}
 
 	public class AudioClip : Object

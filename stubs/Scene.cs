@@ -51,6 +51,14 @@ namespace StandIn
 			return Add<T>(Object(name, components));
 		}
 
+		// A prefab: kept out of the scene, so its scripts neither wake nor run, until Instantiate
+		// copies it in.
+		public static GameObject Prefab(GameObject go)
+		{
+			Loop.Forget(go);
+			return go;
+		}
+
 		static IEnumerable<FieldInfo> Inspector(object script)
 		{
 			for (Type t = script.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)

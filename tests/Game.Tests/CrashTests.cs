@@ -130,8 +130,8 @@ public class CrashTests
 		Gaze("GameEnd-PLAY-Off");
 		Assert.False(VRrestart.Self.Activity);
 		Assert.True(GUIexp2.afterlife);
-		GUIexp2.Self.CountAnimator.Play("Off");
-		Loop.Frame();
+		Assert.True(GUIexp2.paused);
+		Loop.Run(1);
 		Assert.False(GUIexp2.paused);
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(GUIexp2.afterlife);

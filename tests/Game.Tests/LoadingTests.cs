@@ -26,14 +26,19 @@ public class LoadingTests
 		Assert.True(cameras.VRcamera1.activeSelf);
 		Assert.False(cameras.Ncamera.GetComponent<Camera>().enabled);
 
-		GameLoad.game = false;
 		Scenes.Game();
 		Loop.Frame();
-		Assert.NotNull(GameObject.Find("prefab(Clone)"));
+		var shown = GameObject.Find("loading visual(Clone)");
 		Loop.Run(4.8f);
 		Assert.True(GameLoad.decay > 0.1f);
 		Loop.Run(0.2f);
 		Assert.True(GameLoad.decay < 0.1f);
+		Assert.True(shown.activeSelf);
+		Loop.Run(1);
+		Assert.False(shown.activeSelf);
+		Assert.True(GameLoad.tutorial);
+		Assert.True(GameLoad.Self.tutorobj.activeSelf);
+		Assert.Equal(0, Time.timeScale);
 		Assert.Empty(Loop.Errors);
 	}
 
@@ -88,16 +93,20 @@ public class LoadingTests
 		Assert.Null(TextManager.GetText(")no-such-key"));
 	}
 
+	// A first play: the loading screen, then the run's scene until its loading screen ends and
+	// the tutorial has had its first frame.
 	static Tutorial Tutorial(int controlType)
 	{
 		Loop.ClearPrefs();
 		Options.Ctype = controlType;
 		Options.VR = controlType == 2;
-		Scenes.Game();
-		var tutorial = Scene.Add<Tutorial>(GameLoad.Self.tutorobj);
-		GameLoad.game = false;
+		Scenes.Loading();
 		Loop.Frame();
-		return tutorial;
+		Scenes.Game();
+		var tutorial = GameLoad.Self.tutorobj;
+		for (int i = 0; i < 400 && !tutorial.activeSelf; i++) Loop.Frame();
+		Loop.Frame();
+		return tutorial.GetComponent<Tutorial>();
 	}
 
 	[Fact]
@@ -107,6 +116,7 @@ public class LoadingTests
 		Loop.Run(1);
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(tutorial.tmainobjectanim.GetCurrentAnimatorStateInfo(0).IsName("TutorialNew-Gyro"));
+		Assert.False(GameLoad.game);
 		Input.Press(Vector3.zero);
 		Loop.Frame();
 		Input.Release();
@@ -138,8 +148,6 @@ public class LoadingTests
 		Makina.MicLoudnessToUsePower = 0.2f;
 		MicControl.loudness = 0;
 		var tutorial = Tutorial(2);
-		var mic = Scene.Add<MicControl>(Scene.Object("microphone"));
-		Loop.Frame();
 		tutorial.calibration.transform.localScale = new Vector3(7, 7, 7);
 		for (int i = 0; i < 12; i++) Microphone.samples[i] = i % 2 == 0 ? 0.1f : -0.1f;
 		Loop.Run(1);

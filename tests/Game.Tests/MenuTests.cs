@@ -235,12 +235,16 @@ public class MenuTests
 		Loop.ClearPrefs();
 		Open();
 		var cam = Camera.main.GetComponent<slider>();
-		cam.fantomanim.Play("Caldania-OFF");
 		Host.Click("TXT-WebSite");
 		Assert.Null(Application.openedURL);
 		Host.Click("torlelor-button");
 		Host.Click("TXT-WebSite");
 		Assert.Equal("https://www.studio.example", Application.openedURL);
+		Host.Click("TXT-TapToClose");
+		Loop.Run(1);
+		Host.Click("torlelor-button");
+		Assert.True(cam.fan);
+		Assert.True(cam.fantomanim.GetCurrentAnimatorStateInfo(0).IsName("Caldania-Appear"));
 		Host.Click("TXT-TapToClose");
 		Host.Click("B-InAppPurchase");
 		Assert.True(cam.purchanim.GetCurrentAnimatorStateInfo(0).IsName("InApp-Appear"));

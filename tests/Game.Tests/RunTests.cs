@@ -314,8 +314,6 @@ public class RunTests
 		Microphone.samples = new float[12];
 		Makina.MicLoudnessToUsePower = 0.2f;
 		var man = Run(() => PlayerPrefs.SetInt("bgR", 1), controlType: 2, vr: true);
-		Scene.Add<MicControl>(Scene.Object("microphone"));
-		Loop.Frame();
 		for (int i = 0; i < 12; i++) Microphone.samples[i] = 0.2f;
 		Loop.Frame();
 		Loop.Frame();

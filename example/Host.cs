@@ -1,11 +1,12 @@
 using StandIn;
 using UnityEngine;
 
-// The host's hands: a tap on an object through the camera, a steady gaze, a drag.
-static class Host
+// The host's hands (the example's and the tests'): a tap on an object through the camera, an
+// IMGUI tap, a steady gaze.
+public static class Host
 {
 	// A button collider with the given name, placed where the scripts' rays will find it.
-	internal static GameObject Button(string name)
+	public static GameObject Button(string name)
 	{
 		var button = GameObject.Find(name) ?? Scene.Object(name, typeof(BoxCollider));
 		if (button.GetComponent<Collider>() == null) button.AddComponent<BoxCollider>();
@@ -13,7 +14,7 @@ static class Host
 	}
 
 	// Presses and releases the mouse on the object, seen through the main camera.
-	internal static void Click(GameObject target)
+	public static void Click(GameObject target)
 	{
 		var cam = Camera.main.transform;
 		var collider = target.GetComponent<Collider>();
@@ -25,10 +26,10 @@ static class Host
 		Loop.Frame();
 		collider.enabled = false;
 	}
-	internal static void Click(string name) { Click(Button(name)); }
+	public static void Click(string name) { Click(Button(name)); }
 
 	// Taps an IMGUI point (GUI y counts from the top of the screen).
-	internal static void Tap(float x, float guiY)
+	public static void Tap(float x, float guiY)
 	{
 		Input.Press(new Vector3(x, Screen.height - guiY, 0));
 		Loop.Frame();
@@ -37,7 +38,7 @@ static class Host
 	}
 
 	// Holds the object in the VR ray for the given seconds.
-	internal static void Gaze(string name, float seconds)
+	public static void Gaze(string name, float seconds)
 	{
 		var button = Button(name);
 		button.GetComponent<Collider>().enabled = true;
