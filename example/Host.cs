@@ -1,8 +1,8 @@
 using StandIn;
 using UnityEngine;
 
-// The host's hands (the example's and the tests'): a tap on an object through the camera, an
-// IMGUI tap, a steady gaze.
+// The host's hands (the example's and the tests'): a tap on an object through a camera, an IMGUI
+// tap, a steady gaze.
 public static class Host
 {
 	// A button collider with the given name, placed where the scripts' rays will find it.
@@ -13,18 +13,24 @@ public static class Host
 		return button;
 	}
 
-	// Presses and releases the mouse on the object, seen through the main camera.
+	// Presses and releases the mouse on the object, placed in front of the main camera.
 	public static void Click(GameObject target)
 	{
 		var cam = Camera.main.transform;
 		var collider = target.GetComponent<Collider>();
 		collider.enabled = true;
 		target.transform.position = cam.position + cam.forward * 3;
-		Input.Press(Camera.main.WorldToScreenPoint(target.transform.position));
+		Tap(target, Camera.main);
+		collider.enabled = false;
+	}
+
+	// Presses and releases the mouse where the camera sees the object.
+	public static void Tap(GameObject target, Camera camera)
+	{
+		Input.Press(camera.WorldToScreenPoint(target.transform.position));
 		Loop.Frame();
 		Input.Release();
 		Loop.Frame();
-		collider.enabled = false;
 	}
 	public static void Click(string name) { Click(Button(name)); }
 

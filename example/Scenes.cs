@@ -100,10 +100,33 @@ public static class Scenes
 		foreach (var pool in new[] { shaft.world1, shaft.world2, shaft.world3, shaft.empty, shaft.big, shaft.bigger, shaft.smaller, shaft.ways2, shaft.ways3 })
 			foreach (var segment in pool) Scene.Add<decayExExp>(segment);
 		Scene.Add<VRrestart>("VR end screen");
+		var gui = Scene.Add<GUIexp2>("GUI");
 		// The continue's countdown plays in unscaled time, while the run is frozen.
-		var countdown = Scene.Add<GUIexp2>("GUI").CountAnimator;
-		countdown.updateMode = AnimatorUpdateMode.UnscaledTime;
-		countdown.Controller("Off", "Count", "Off");
+		gui.CountAnimator.updateMode = AnimatorUpdateMode.UnscaledTime;
+		gui.CountAnimator.Controller("Off", "Count", "Off");
+		// The HUD's pause button is seen by the interface camera. The pause panel starts hidden;
+		// its upgrade toggles and pop-up buttons are seen by the pause camera, which casts their taps.
+		gui.interfacecamera.AddComponent<Camera>().transform.position = new Vector3(0, 1000, -10);
+		gui.pause.position = new Vector3(0, 1000, 0);
+		gui.pause.gameObject.AddComponent<BoxCollider>();
+		gui.pauseback.GetComponent<Animator>().Controller("Pause-Off");
+		gui.pausecamera.AddComponent<Camera>().transform.position = new Vector3(0, 2000, -10);
+		Scene.Add<pausecamera>(gui.pausecamera);
+		var panel = gui.pausecamera.transform.position + new Vector3(0, 0, 5);
+		for (int i = 0; i < 8; i++)
+		{
+			Scene.Add<UpgradeOn>(gui.PauseUpButtonsOn[i]).type = i;
+			Scene.Add<UpgradeOff>(gui.PauseUpButtonsOff[i]).type = i;
+			gui.PauseUpButtonsOn[i].name = "Upgrade-On";
+			gui.PauseUpButtonsOff[i].name = "Upgrade-Off";
+			foreach (var toggle in new[] { gui.PauseUpButtonsOn[i], gui.PauseUpButtonsOff[i] })
+			{
+				toggle.AddComponent<BoxCollider>();
+				toggle.transform.position = panel + new Vector3(i * 1.2f - 4.2f, 1, 0);
+			}
+		}
+		string[] buttons = { "BuyUpgrade-A", "BuyUpgrade-B", "BuyUpgrade-C", "Close" };
+		for (int i = 0; i < 4; i++) Scene.Object(buttons[i], typeof(BoxCollider)).transform.position = panel + new Vector3(i * 1.5f - 2.25f, -1, 0);
 		// The HUD's icons start hidden; bonuicons is sized 10 as the scene file had it (the magnet shows icon 9).
 		var hud = Scene.Add<GuiVR>("GUI VR");
 		Array.Resize(ref hud.bonuicons, 10);

@@ -15,6 +15,28 @@ public partial class GUIexp2
 	}
 	
 	/// <summary>
+	/// Once loaded, a tap on the HUD's pause button, cast through the interface camera, pauses the
+	/// run; on a paused run it asks for the resume, which CountDown gives once the panel is at
+	/// "Pause-Off".
+	/// </summary>
+	public void PauseTap()
+	{
+		if(GameLoad.decay < 0.1f && interfacecamera.activeInHierarchy && Input.GetMouseButtonDown(0))
+		{
+			ray = (interfacecamera.GetComponent("Camera") as Camera).ScreenPointToRay(Input.mousePosition);
+			if(Physics.Raycast(ray, out hit, 1000) && hit.transform == pause)
+			{
+				if(!paused)CallPause();
+				else
+				{
+					count = 1;
+					pauseanimator.Play("Pause-Off");
+				}
+			}
+		}
+	}
+	
+	/// <summary>
 	/// Freezes the run under VRrestart's end screen; Makina.stop keeps the speed for unstop.
 	/// </summary>
 	public void CallDeath()

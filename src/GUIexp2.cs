@@ -410,6 +410,7 @@ public partial class GUIexp2 : MonoBehaviour
 		}
 		
 		score = ScorebabyEX.score;
+		PauseTap();
 		if(afterlife)CountUp();
 	
 		if (count > 0)

@@ -143,7 +143,7 @@ public class CrashTests
 	}
 
 	[Fact]
-	public void GoingToTheBackgroundPausesAndTheCountdownResumes()
+	public void TheBackgroundOrThePauseButtonPausesAndTheButtonResumes()
 	{
 		GameLoad.decay = 5;
 		RunTests.Run();
@@ -164,30 +164,38 @@ public class CrashTests
 		Loop.Run(1);
 		Assert.Equal(Vector3.zero, body.velocity);
 
-		var on = Scene.Add<UpgradeOn>(Scene.Object("Upgrade-On"));
-		on.type = 3;
-		on.SendMessage("Action");
+		var gui = GUIexp2.Self;
+		var pauseCamera = gui.pausecamera.GetComponent<Camera>();
+		Host.Tap(gui.PauseUpButtonsOn[3], pauseCamera);
 		Assert.Equal(0, Options.Upgrade[3]);
-		Assert.True(GUIexp2.Self.PauseUpButtonsOff[3].activeSelf);
-		var off = Scene.Add<UpgradeOff>(Scene.Object("Upgrade-Off"));
-		off.type = 3;
-		off.SendMessage("Action");
+		Assert.True(gui.PauseUpButtonsOff[3].activeSelf);
+		Host.Tap(gui.PauseUpButtonsOff[3], pauseCamera);
 		Assert.Equal(1, Options.Upgrade[3]);
-		Options.gold = 100;
+		Options.gold = 700;
 		Options.UpgradesPrice = new[] { 50, 750, 2500 };
 		Options.UpgradesAmount = new[] { 5, 100, 500 };
-		GUIexp2.Self.UpgradeCall(3);
-		GUIexp2.Self.UpgradesBuy(0);
-		Assert.Equal(9, Options.Upgrades[3]);
-		Assert.Equal(50, PlayerPrefs.GetInt("Money"));
-		Assert.Equal(9, PlayerPrefs.GetInt("upEnergy"));
+		Host.Tap(gui.PauseUpButtonsOff[5], pauseCamera);
+		Assert.Equal(5, gui.UpWait);
+		Host.Tap(GameObject.Find("BuyUpgrade-B"), pauseCamera);
+		Assert.Equal(0, Options.Upgrades[5]);
+		Assert.Equal(700, Options.gold);
+		Host.Tap(GameObject.Find("Close"), pauseCamera);
+		Assert.True(gui.BonusAnim.GetCurrentAnimatorStateInfo(0).IsName("UpGrade-Disappear"));
+		Host.Tap(gui.PauseUpButtonsOff[5], pauseCamera);
+		Assert.True(gui.BonusAnim.GetCurrentAnimatorStateInfo(0).IsName("UpGrade-Appear"));
+		Host.Tap(GameObject.Find("BuyUpgrade-A"), pauseCamera);
+		Assert.Equal(5, Options.Upgrades[5]);
+		Assert.Equal(650, PlayerPrefs.GetInt("Money"));
+		Assert.Equal(5, PlayerPrefs.GetInt("upRocket"));
 
-		GUIexp2.Self.count = 1;
-		GUIexp2.Self.pauseanimator.Play("Pause-Off");
-		Loop.Frame();
+		var interfaceCamera = gui.interfacecamera.GetComponent<Camera>();
+		Host.Tap(gui.pause.gameObject, interfaceCamera);
 		Assert.False(GUIexp2.paused);
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(body.velocity.y < velocity.y + 1);
+		Host.Tap(gui.pause.gameObject, interfaceCamera);
+		Assert.True(GUIexp2.paused);
+		Assert.Equal(0, Time.timeScale);
 		Options.Upgrades = new int[8];
 		Options.Upgrade = new int[8];
 	}
