@@ -111,43 +111,32 @@ public class shroom : MonoBehaviour
     }
 
     /// <summary>
-    /// Drains the running mushroom, fog and alcohol bonuses at 11 units per scaled second, as
-    /// timebonus drains its own. Below 0.1 a bonus ends and its flags are cleared.
+    /// Drains the running mushroom, fog and alcohol bonuses while the run is not paused, as
+    /// timebonus drains its own.
     /// </summary>
     public virtual void Update()
     {
-        if (GUIexp2.paused)
+        if (!GUIexp2.paused)
         {
-            return;
+            Drain(ref durLeft, ref avBonus, ref avBonusUp);
+            Drain(ref fdurLeft, ref fbonus, ref fbonusUp);
+            Drain(ref aldurLeft, ref albonus, ref albonusUp);
         }
-        if (avBonus)
+    }
+
+    /// <summary>
+    /// A running bonus loses 11 units per scaled second; below 0.1 it ends and its flags clear.
+    /// </summary>
+    static void Drain(ref float left, ref bool bonus, ref bool up)
+    {
+        if (bonus)
         {
-            durLeft -= (Time.deltaTime * 11);
-            if ((durLeft < 0.1f))
+            left -= (Time.deltaTime * 11);
+            if ((left < 0.1f))
             {
-                durLeft = 0f;
-                avBonus = false;
-                avBonusUp = false;
-            }
-        }
-        if (fbonus)
-        {
-            fdurLeft -= (Time.deltaTime * 11);
-            if ((fdurLeft < 0.1f))
-            {
-                fdurLeft = 0f;
-                fbonus = false;
-                fbonusUp = false;
-            }
-        }
-        if (albonus)
-        {
-            aldurLeft -= (Time.deltaTime * 11);
-            if ((aldurLeft < 0.1f))
-            {
-                aldurLeft = 0f;
-                albonus = false;
-                albonusUp = false;
+                left = 0f;
+                bonus = false;
+                up = false;
             }
         }
     }
