@@ -155,14 +155,14 @@ public class RunTests
 	}
 
 	[Fact]
-	public void AForkAfterTenPiecesOfItsWorldFindsFreeBranchPieces()
+	public async System.Threading.Tasks.Task AForkAfterTenPiecesOfItsWorldFindsFreeBranchPieces()
 	{
 		var man = Run();
 		var shaft = man.GetComponent<DeusExExp>();
 		shaft.FullGame = false;
 		for (int i = 0; i < 10; i++) shaft.world1[i].SetActiveRecursively(true);
 		var fork = System.Threading.Tasks.Task.Run(() => shaft.Unko(0).MoveNext());
-		Assert.True(fork.Wait(5000));
+		Assert.Same(fork, await System.Threading.Tasks.Task.WhenAny(fork, System.Threading.Tasks.Task.Delay(5000)));
 		Assert.Equal(16, Array.FindAll(shaft.world1, segment => segment.activeSelf).Length);
 	}
 
