@@ -65,7 +65,11 @@ public class MenuTests
 		Loop.Run(1);
 		Assert.InRange(cam.position.x, before + 1, 2.92f);
 
-		Open(vr: true);
+		Scenes.Menu(vr: true);
+		var stations = Camera.main.GetComponent<camera1>();
+		stations.CameraPosOptObj.position = new Vector3(1, 2, 3);
+		Loop.Frame();
+		Assert.Equal(new Vector3(1, 2, 3), stations.CameraPosOpt);
 		Options.sett = false;
 		Host.Gaze("MB-Options-Off", 0.9f);
 		Assert.False(Options.sett);
