@@ -151,8 +151,8 @@ public static class Scenes
 		// GameLoad's prefab is the loading visual: once loading is over it fades out into the
 		// tutorial (inactive until then) or the run.
 		var loading = Scene.Add<GameLoad>("loader");
-		var visual = Scene.Add<LoadVisual>(Scene.Object("loading visual"));
-		Scene.Prefab(loading.prefab = visual.gameObject);
+		var visual = Scene.Add<LoadVisual>(loading.prefab);
+		Scene.Prefab(loading.prefab);
 		visual.anim = visual.GetComponent<Animator>();
 		visual.anim.Controller("", "LoadingScreen-FadeOut", "LoadingScreen-Off");
 		visual.baranim = visual.bar.GetComponent<Animator>();

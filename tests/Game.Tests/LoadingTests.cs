@@ -28,7 +28,7 @@ public class LoadingTests
 
 		Scenes.Game();
 		Loop.Frame();
-		var shown = GameObject.Find("loading visual(Clone)");
+		var shown = GameObject.Find("prefab(Clone)");
 		Loop.Run(4.8f);
 		Assert.True(GameLoad.decay > 0.1f);
 		Loop.Run(0.2f);
