@@ -81,8 +81,8 @@ public class decayExExp : MonoBehaviour
             var vector = transform.eulerAngles;
             vector.y = num;
             transform.eulerAngles = vector;
-            // Wraps between 1 and 360, unlike decayEx, which uses 1 and 359.
-            if ((transform.eulerAngles.y > 360))
+            // Wraps between 1 and 359, as decayEx does.
+            if ((transform.eulerAngles.y > 359))
             {
                 var num1 = 1;
                 var vector2 = transform.eulerAngles;
@@ -91,7 +91,7 @@ public class decayExExp : MonoBehaviour
             }
             else if ((transform.eulerAngles.y < 1))
             {
-                var num2 = 360;
+                var num2 = 359;
                 var vector3 = transform.eulerAngles;
                 vector3.y = num2;
                 transform.eulerAngles = vector3;

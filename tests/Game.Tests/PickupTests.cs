@@ -293,5 +293,11 @@ public class PickupTests
 		Take<Bshroom>();
 		Loop.Run(0.5f);
 		Assert.NotEqual(yaw, obstacle.transform.eulerAngles.y, 2);
+		// A pooled segment turning forward slowly passes 0 degrees and turns on.
+		var segment = Scene.Add<decayExExp>(Scene.Object("segment"));
+		segment.dir = 1;
+		segment.transform.eulerAngles = new Vector3(0, 358, 0);
+		Loop.Run(0.5f);
+		Assert.InRange(segment.transform.eulerAngles.y, 5f, 20f);
 	}
 }
