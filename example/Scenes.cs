@@ -157,6 +157,9 @@ public static class Scenes
 		visual.anim.Controller("", "LoadingScreen-FadeOut", "LoadingScreen-Off");
 		visual.baranim = visual.bar.GetComponent<Animator>();
 		visual.tapanim = visual.tap.GetComponent<Animator>();
+		// The bar's and the tap text's controllers start where Order puts them in the loading scene.
+		visual.baranim.Controller("LoadBar-idle");
+		visual.tapanim.Controller("TapText-off");
 		Scene.Add<Tutorial>(loading.tutorobj);
 		loading.tutorobj.SetActive(false);
 		// The microphone, for the VR calibration and the VR power.

@@ -34,6 +34,9 @@ public class LoadingTests
 		Loop.Run(0.2f);
 		Assert.True(GameLoad.decay < 0.1f);
 		Assert.True(shown.activeSelf);
+		var ending = shown.GetComponent<LoadVisual>();
+		Assert.True(ending.baranim.GetCurrentAnimatorStateInfo(0).IsName("LoadBar-fade"));
+		Assert.True(ending.tapanim.GetCurrentAnimatorStateInfo(0).IsName("TapTxt-Begin"));
 		Loop.Run(1);
 		Assert.False(shown.activeSelf);
 		Assert.True(GameLoad.tutorial);
