@@ -201,9 +201,8 @@ public class MicControl : MonoBehaviour
 				}
 			}
 		}
-		// With a single device it is picked automatically; with zero devices, indexing devices[0]
-		// throws.
-		if (Microphone.devices.Length < 2 && micSelected == false) {
+		// With a single device it is picked automatically; with none there is nothing to pick.
+		if (Microphone.devices.Length == 1 && micSelected == false) {
 			selectedDevice = Microphone.devices [0].ToString ();
 			GetMicCaps ();
 			micSelected = true;
@@ -223,14 +222,15 @@ FixedUpdate ()
 	// ********** GET ALL DATA INFORMATION **********
 	// GetDataStream = analyzes Inputs of Mic (creates InputArray)
 	public virtual float GetDataStream() {
-		// Reads the AudioSource output rather than the raw clip, so the value follows what is
-		// playing, muted or not.
+		// Reads the newest samples of the microphone's clip, not the AudioSource output, which is
+		// silent while the source is muted.
 		if (Microphone.IsRecording (selectedDevice)) { // if Mic recording
 			// amountSamples is truncated to an int for the buffer size but divides as a float, so
 			// a fractional value skews the mean.
 			float[] dataStream = new float[(int)amountSamples];
 			float a = 0;
-			((AudioSource)GetComponent (typeof(AudioSource))).GetOutputData (dataStream, 0); // fill array with mic infos
+			int offset = Microphone.GetPosition (selectedDevice) - dataStream.Length;
+			((AudioSource)GetComponent (typeof(AudioSource))).clip.GetData (dataStream, offset > 0 ? offset : 0); // fill array with mic infos
 			foreach (float s in dataStream) {
 				a += Mathf.Abs (s); // a is all samples added
 			}

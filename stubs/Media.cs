@@ -52,6 +52,13 @@ namespace UnityEngine
 	{
 		public float length = 1;
 		internal bool microphone;
+		// A microphone clip holds what the microphone stand-in recorded, from offsetSamples on.
+		public bool GetData(float[] data, int offsetSamples)
+		{
+			var from = microphone ? Microphone.samples : new float[0];
+			for (int i = 0; i < data.Length; i++) data[i] = offsetSamples + i < from.Length ? from[offsetSamples + i] : 0;
+			return true;
+		}
 	}
 
 	public class AudioSource : Behaviour
@@ -75,8 +82,9 @@ namespace UnityEngine
 		}
 		public void GetOutputData(float[] samples, int channel)
 		{
-			// What the microphone stand-in recorded, when this source plays its clip.
-			var from = clip != null && clip.microphone ? Microphone.samples : new float[0];
+			// What the microphone stand-in recorded, when this source plays its clip; a muted source
+			// outputs silence, as in Unity.
+			var from = clip != null && clip.microphone && !mute ? Microphone.samples : new float[0];
 			for (int i = 0; i < samples.Length; i++) samples[i] = i < from.Length ? from[i] : 0;
 		}
 	}

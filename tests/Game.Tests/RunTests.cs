@@ -324,5 +324,7 @@ public class RunTests
 		Assert.Equal(20, Makina.brake, 0);
 		Microphone.devices = new string[0];
 		Microphone.samples = new float[0];
+		// With no microphone the device list offers nothing to pick.
+		GameObject.Find("microphone").GetComponent<MicControl>().MicDeviceGUI(0, 0, 100, 30, 30, 0);
 	}
 }
