@@ -9,7 +9,8 @@ public class timeflow : MonoBehaviour {
 	public static float timeflowspeed = 1;
 			
 	/// <summary>
-	/// Static, so every timeflow instance shares one list. Entries arrive only through AddAnim.
+	/// Static, so every timeflow instance shares one list. Entries arrive only through AddAnim and
+	/// stay after their object is destroyed, so updateSpeed passes over those.
 	/// </summary>
 	public static UnityScript.Lang.Array animators = new UnityScript.Lang.Array();
 
@@ -35,7 +36,7 @@ public class timeflow : MonoBehaviour {
 			// Entries are untyped, so each is coerced to GameObject before use.
 			if (!(item is GameObject)) item = Boo.Lang.Runtime.RuntimeServices.Coerce( item, typeof(GameObject) );
 			animated = (GameObject)item;
-			animated.BroadcastMessage("UpdateSpeed",animationspeed,SendMessageOptions.DontRequireReceiver);	
+			if (animated != null) animated.BroadcastMessage("UpdateSpeed",animationspeed,SendMessageOptions.DontRequireReceiver);	
 		}
 	}
 	

@@ -246,6 +246,7 @@ public class PickupTests
 	{
 		Run();
 		Scene.Add<timeflow>(Scene.Object("time flow"));
+		var gone = Scene.Add<AnimatingBrrr>(Scene.Object("gone drill")).gameObject;
 		Loop.BeginLoading();
 		var drill = Scene.Object("drill");
 		drill.GetComponent<Animator>().speed = 2;
@@ -258,6 +259,12 @@ public class PickupTests
 		trigger.drill = drill;
 		trigger.SendMessage("OnTriggerEnter", man.GetComponent<Collider>());
 		Assert.False(brrr.anim.GetCurrentAnimatorStateInfo(0).IsName("Brrr-idle"));
+		// A drill destroyed before it stays in the static list; the speed still reaches this one.
+		Object.Destroy(gone);
+		Loop.Frame();
+		timeflow.tempspeed = 0.25f;
+		Loop.Frame();
+		Assert.Equal(0.5f, drill.GetComponent<Animator>().speed);
 		GameObject.Find("time flow").GetComponent<timeflow>().SetSpeed(1);
 	}
 
