@@ -20,9 +20,9 @@ public class VolumeM : MonoBehaviour {
 	[System.NonSerialized]
 	public static UnityScript.Lang.Array sounds3d = new UnityScript.Lang.Array();
 	
-	public void Start () {
+	public void Awake () {
 		// The list is static and outlives scene loads; clearing it stops messages to sources that
-		// were destroyed.
+		// were destroyed. It is cleared on waking, before any source's Start registers.
 		sounds3d.Clear();
 		// Needs an object named "AudioListner" with an AudioLowPassFilter, or Update fails.
 		aulis = GameObject.Find("AudioListner");

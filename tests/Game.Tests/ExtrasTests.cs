@@ -56,7 +56,9 @@ public class ExtrasTests
 	[Fact]
 	public void SoundsPlayAtTheEffectVolumeAndSlowMotionLowersThePitch()
 	{
-		RunTests.Run();
+		// The hero's own sound starts before the volume manager, as a scene may order them.
+		VolumeO heroSound = null;
+		RunTests.Run(scene: man => heroSound = Scene.Add<VolumeO>(man));
 		VolumeM.volume3d = 0.6f;
 		Sounds.Self.fbcoins();
 		var temp = GameObject.Find("TempAudio").GetComponent<AudioSource>();
@@ -71,6 +73,7 @@ public class ExtrasTests
 		timebonus.durLeft = 100;
 		Loop.Run(2);
 		Assert.InRange(engine.GetComponent<AudioSource>().pitch, 0.49f, 0.51f);
+		Assert.InRange(heroSound.GetComponent<AudioSource>().pitch, 0.49f, 0.51f);
 		timebonus.avBonus = false;
 		timebonus.durLeft = 0;
 		Loop.Run(2);

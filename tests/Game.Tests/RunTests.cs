@@ -6,7 +6,7 @@ using Xunit;
 public class RunTests
 {
 	// A new run, as after starting the game: saved prefs, then the game scene's first frame.
-	internal static GameObject Run(Action prefs = null, int controlType = 0, bool vr = false)
+	internal static GameObject Run(Action prefs = null, int controlType = 0, bool vr = false, Action<GameObject> scene = null)
 	{
 		Loop.ClearPrefs();
 		prefs?.Invoke();
@@ -24,6 +24,7 @@ public class RunTests
 		colcol.mor = m.deadly = m.shaking = Mortis.dead = DeadMan.walking = false;
 		collision.bonusesnumber = 0;
 		var man = Scenes.Game();
+		scene?.Invoke(man);
 		Loop.Frame();
 		return man;
 	}
