@@ -91,6 +91,7 @@ public class badger : MonoBehaviour
 		badgeused.Clear();
 		badgeusing.Clear();
 		badgesave.Clear();
+		badgepause.Clear();
 		// 
 		brea = false;
 		jestercap = false;

@@ -60,6 +60,10 @@ public class RunTests
 		Run();
 		Assert.Equal(3, collision.lifes);
 		Assert.Equal(100, Makina.maxenergy);
+		// Each load lists only its own chosen set.
+		Run(() => PlayerPrefs.SetString("Badges", "4,7,15"));
+		Run(() => PlayerPrefs.SetString("Badges", "4,7,15"));
+		Assert.Equal("4,7,15", badger.badgepause.Join(","));
 	}
 
 	[Fact]
