@@ -29,8 +29,8 @@ public class Boards : MonoBehaviour {
 		}
 		for (int i= 0; i < fragments.Length; i++){
 			fragments[i].transform.localPosition = fpositions[i];
-			// Gravity is switched off as the board is reset, so fragments stay still until they
-			// are shown.
+			// Gravity is switched off as the board is reset, so fragments stay still until the
+			// board breaks.
 			fragments[i].GetComponent<Rigidbody>().useGravity = false;
 			fragments[i].SetActive(false);
 		}
@@ -50,6 +50,7 @@ public class Boards : MonoBehaviour {
 			GetComponent<Collider>().enabled = false;
 			for (int i= 0; i < fragments.Length; i++){
 				fragments[i].SetActive(true);
+				fragments[i].GetComponent<Rigidbody>().useGravity = true;
 			}
 		} 
 	}

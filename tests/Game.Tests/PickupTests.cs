@@ -215,6 +215,7 @@ public class PickupTests
 		board.SendMessage("OnTriggerEnter", man.GetComponent<Collider>());
 		Assert.Equal(0.5f, Time.timeScale);
 		Assert.True(board.fragments[0].activeSelf);
+		Assert.True(board.fragments[0].GetComponent<Rigidbody>().useGravity);
 		Assert.False(board.GetComponent<Collider>().enabled);
 
 		var alt = Scene.Object("board alt");
