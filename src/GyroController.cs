@@ -91,8 +91,8 @@ public class GyroController : MonoBehaviour {
 				forwardInput = ( Input.acceleration.z - fixZ ) * -1;
 			}
 			
-			Math.Round( (double)sideInput, 2 );
-			Math.Round( (double)forwardInput, 2 );
+			sideInput = (float)Math.Round( (double)sideInput, 2 );
+			forwardInput = (float)Math.Round( (double)forwardInput, 2 );
 			
 			// Forward adds 1.25 × sensitivityGyro × gyroType per physics step. For example, 0.2
 			// tilt × 1.25 × 2 × 1 gives +0.5 to velocity.z, and gyroType 0 disables forward tilt.

@@ -130,7 +130,7 @@ public class NyanLevel : MonoBehaviour
     public IEnumerator NotNyan()
     {
         endwait = true;
-        // Half speed slows the score animation; the next Nyan call sets it back to 1.
+        // Half speed slows the score animation; timebonus eases it back to 1 once endwait clears.
         Time.timeScale = 0.5f;
         wait = true;
 

@@ -202,8 +202,9 @@ public void Re()
         choX=0;
         choZ=0;
         // This must stay in step with the formula in WorldChange so the interval until the next
-        // wide run is the same.
+        // wide run is the same; the count of regular placements starts again.
         unrandom=10+circle*2;
+        notSoRandomBabyyyy=0;
         
       Fatstart();
       shit=false;
