@@ -20,15 +20,14 @@ public class Options2 : MonoBehaviour
     }
 	
 	/// <summary>
-	/// With no saved keys GetFloat and GetInt return 0, so a first run loads sensitivities of 0,
-	/// Ctype 0 (gyro), GyroSign 0 and landscape orientation, replacing the constructor defaults of
-	/// 1.
+	/// With no saved keys the sensitivities keep the constructor defaults of 1, and GetInt returns
+	/// 0, so a first run loads Ctype 0 (gyro), GyroSign 0 and landscape orientation.
 	/// </summary>
 	public virtual void Start ()
 	{
 		// получить положение ползунков, режим камеры и ориентацию
-		SensG = PlayerPrefs.GetFloat("SensG");
-		SensT = PlayerPrefs.GetFloat("SensT");
+		SensG = PlayerPrefs.GetFloat("SensG", SensG);
+		SensT = PlayerPrefs.GetFloat("SensT", SensT);
 		Ctype = PlayerPrefs.GetInt("Ctype");
 		GyroSign = PlayerPrefs.GetInt("GyroT");
 		// Only a stored -1 counts as inverted; 0 or 1 both read as normal.

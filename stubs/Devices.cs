@@ -124,7 +124,8 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		public static int GetInt(string key) { return values.TryGetValue(key, out var v) && v is int i ? i : 0; }
-		public static float GetFloat(string key) { return values.TryGetValue(key, out var v) && v is float f ? f : 0; }
+		public static float GetFloat(string key) { return GetFloat(key, 0); }
+		public static float GetFloat(string key, float defaultValue) { return values.TryGetValue(key, out var v) && v is float f ? f : defaultValue; }
 		public static string GetString(string key) { return values.TryGetValue(key, out var v) && v is string s ? s : ""; }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }

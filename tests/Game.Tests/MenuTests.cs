@@ -296,6 +296,8 @@ public class MenuTests
 		Host.Tap(Screen.width - 320, 650);
 		Assert.Equal(1, PlayerPrefs.GetInt("Ctype"));
 		Assert.Equal(1, PlayerPrefs.GetInt("GyroT"));
+		// The gyro's slider was never shown: it keeps the default sensitivity.
+		Assert.Equal(1, PlayerPrefs.GetFloat("SensG"));
 		Assert.Equal("game", Application.loadedLevel);
 	}
 }
