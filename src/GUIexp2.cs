@@ -421,11 +421,11 @@ public partial class GUIexp2 : MonoBehaviour
 		GuiVR.Self.SendMessage("UpdateScore", score, SendMessageOptions.DontRequireReceiver);
 		GuiVR.Self.Brakes(Bstate);
 		
-		// Runs once: after the first time the pause animator reaches "Pause-Off", textenabled
+		// Runs once the pause animator is at "Pause-Off" and loading is over: textenabled then
 		// stops further calls.
 		if(!textenabled)if(pauseanimator.GetCurrentAnimatorStateInfo(0).IsName("Pause-Off"))
 		{
-			textenabled = true;
+			textenabled = GameLoad.decay < 0.1f;
 			// The pause camera is turned off only after the loading decay has nearly run out, so
 			// it is not hidden while loading.
 			if(GameLoad.decay < 0.1f)pausecamera.SetActive(false);

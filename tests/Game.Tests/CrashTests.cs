@@ -150,6 +150,8 @@ public class CrashTests
 		GoToBackground();
 		Assert.False(GUIexp2.paused);
 		Run();
+		// Once loaded, the pause camera is off until a pause.
+		Assert.False(GUIexp2.Self.pausecamera.activeSelf);
 		var body = man.GetComponent<Rigidbody>();
 		var velocity = body.velocity;
 		Assert.True(velocity.y < -10);
