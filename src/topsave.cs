@@ -14,11 +14,12 @@ public class topsave : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Collects the five stored scores plus the current one, sorted highest first.
-	/// PlayerPrefs.GetInt gives 0 for keys never saved.
+	/// Collects the five stored scores plus the current one, sorted highest first, afresh on each
+	/// call. PlayerPrefs.GetInt gives 0 for keys never saved.
 	/// </summary>
 	public void Top () {
 		target = GameObject.Find("man");
+		arr.Clear();
 		arr.Push(PlayerPrefs.GetInt("Player Score1"));
 		arr.Push(PlayerPrefs.GetInt("Player Score2"));
 		arr.Push(PlayerPrefs.GetInt("Player Score3"));

@@ -191,5 +191,15 @@ public class ExtrasTests
 		Assert.True(GameLoad.game);
 		Assert.False(tutorial.gameObject.activeSelf);
 		Time.timeScale = 1;
+
+		// topsave ranks the current score among the five stored ones, once however often asked.
+		var saver = Scene.Add<topsave>("top save");
+		for (int i = 1; i <= 5; i++) PlayerPrefs.SetInt("Player Score" + i, 60 - i * 10);
+		ScorebabyEX.score = 35;
+		saver.Top();
+		saver.Top();
+		saver.Save();
+		Assert.Equal(new[] { 50, 40, 35, 30, 20 }, System.Array.ConvertAll(new[] { 1, 2, 3, 4, 5 }, i => PlayerPrefs.GetInt("Player Score" + i)));
+		ScorebabyEX.score = 0;
 	}
 }
