@@ -442,7 +442,7 @@ public class scorebar : MonoBehaviour
     /// </summary>
     public virtual void Renew()
     {
-        for (int index = cupixels.length - 1; index > 0; index--)
+        for (int index = cupixels.length - 1; index >= 0; index--)
         {
             var o = ((UnityEngine.Object) (RuntimeServices.Coerce(cupixels[index], typeof(UnityEngine.Object))));
             UnityEngine.Object.Destroy(o);

@@ -257,6 +257,14 @@ public class RunTests
 		Assert.Equal(5, scorebar2.top);
 		Assert.Equal(450 * 198 / 1000, (int)bar.curpos);
 		Assert.True(bar.uobj[6].activeSelf);
+		// The older bar clears every shown segment as the score passes an entry, and refills from
+		// the top.
+		var older = Scene.Add<scorebar>(Scene.Object("older score bar"));
+		Loop.Frame();
+		ScorebabyEX.trueScore = 650;
+		Loop.Run(1);
+		Assert.Equal(older.curpos, older.count);
+		Assert.Equal(older.curpos, older.cupixels.length);
 	}
 
 	[Fact]
