@@ -219,14 +219,16 @@ public class scorebar2 : UnityEngine.MonoBehaviour {
 	public UnityEngine.GameObject usi;
 	/// <summary>
 	/// Instantiates a full set of segments into the arrays that Start allocated, at the pivot's
-	/// current position. It does not call Re, so the new segments keep their prefab active state
-	/// until Re runs.
+	/// current position, destroying the segments they held. It does not call Re, so the new
+	/// segments keep their prefab active state until Re runs.
 	/// </summary>
 	public virtual void Resize() {
 		size = 198;
 		hei = pivot.transform.position.y;
 		wei = pivot.transform.position.x;
 		int i;
+		foreach (UnityEngine.GameObject[] segments in new UnityEngine.GameObject[][] { ptop1on, ptop2on, ptop3on, ptop4on, ptop5on, ptop6on, ptop7on, ptop8on, ptop9on, ptop10on, ptop11on, ptop1off, ptop2off, ptop3off, ptop4off, ptop5off, ptop6off, ptop7off, ptop8off, ptop9off, ptop10off })
+			for (i = 0; i < segments.Length; i++) UnityEngine.Object.Destroy(segments[i]);
 		for (i = 0; i < size; i++) {
 			ptop1on[i] = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(top1on, new UnityEngine.Vector3(wei, hei - i * pixelsize, 1f), UnityEngine.Quaternion.identity)));
 			ptop1on[i].transform.eulerAngles = new UnityEngine.Vector3(0f, 180f, 0f);

@@ -257,6 +257,12 @@ public class RunTests
 		Assert.Equal(5, scorebar2.top);
 		Assert.Equal(450 * 198 / 1000, (int)bar.curpos);
 		Assert.True(bar.uobj[6].activeSelf);
+		// Resize builds the segments anew and removes the ones it replaces.
+		var segment = bar.ptop1off[0];
+		bar.Resize();
+		Loop.Frame();
+		Assert.True(segment == null);
+		Assert.NotNull(bar.ptop1off[0]);
 		// The older bar clears every shown segment as the score passes an entry, and refills from
 		// the top.
 		var older = Scene.Add<scorebar>(Scene.Object("older score bar"));
