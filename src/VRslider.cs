@@ -317,34 +317,8 @@ public class VRslider : MonoBehaviour {
 						StartCoroutine(RollOn());
 				}
 					
-					if(hit.collider.name == ("BuyM-Add")){
-						
-						// These buttons run their own Action; Update has already sent Action to
-						// the same object, so it gets the message twice.
-						hit.collider.SendMessage ("Action", SendMessageOptions.DontRequireReceiver);
-						
-					}
-					
-					if(hit.collider.name == ("BuyM-Black-Active")){
-						
-						hit.collider.SendMessage ("Action", SendMessageOptions.DontRequireReceiver);
-						
-					}
-					if(hit.collider.name == ("BuyButton-A")){
-						
-						hit.collider.SendMessage ("Action", SendMessageOptions.DontRequireReceiver);
-						
-					}
-					if(hit.collider.name == ("BuyButton-B")){
-						
-						hit.collider.SendMessage ("Action", SendMessageOptions.DontRequireReceiver);
-						
-					}
-					if(hit.collider.name == ("BuyButton-C")){
-						
-						hit.collider.SendMessage ("Action", SendMessageOptions.DontRequireReceiver);
-						
-					}
+					// The payment, buy and upgrade toggle buttons act through the "Action" that
+					// Update has sent them, once per gaze.
 					
 					if(hit.collider.name == ("BuyUpgrade-A")){
 						
@@ -385,24 +359,6 @@ public class VRslider : MonoBehaviour {
 
 					}
 					
-					if(hit.collider.name == ("Upgrade-Off"))
-					{
-						
-
-						hit.collider.SendMessage("Action", SendMessageOptions.DontRequireReceiver); 
-
-					}
-
-
-					if(hit.collider.name == ("Upgrade-On"))
-					{
-						
-						
-
-						hit.collider.SendMessage("Action", SendMessageOptions.DontRequireReceiver); 
-						
-					}
-
 					// Each menu tab shows its own highlighted "on" object and the "off" objects of
 					// the other tabs; the matching "On" handler turns it back off.
 					if(hit.collider.name == ("MB-Options-Off"))

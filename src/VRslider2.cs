@@ -70,13 +70,12 @@ public class VRslider2 : MonoBehaviour
             // above 1 still gives 0.
             Halo.SetFloat("_Cutoff", Mathf.InverseLerp(1f, 0f, delay));
             Vector3 forwardTest = transform.worldToLocalMatrix.MultiplyVector(transform.right * 1.66f);
-            // The second argument is used as a direction, so it is the target object's world
-            // position read as a vector, not a point.
-            Physics.Raycast(transform.position, RayDirection.transform.position, out hit, 10000f);
+            // The ray points from this object toward the direction marker.
+            Physics.Raycast(transform.position, RayDirection.transform.position - transform.position, out hit, 10000f);
             Debug.DrawLine(transform.position, RayDirection.transform.position, Color.red);
-            // Any change in the gaze hit restarts the dwell timer, so the eye must stay on one hit
-            // for the full second.
-            if (!RuntimeServices.EqualityOperator(lasthit, hit))
+            // A gaze that moves to another collider restarts the dwell timer, so the eye must stay
+            // on one object for the full second.
+            if (lasthit.collider != hit.collider)
             {
                 lasthit = hit;
                 delay = 0;
@@ -216,28 +215,8 @@ public class VRslider2 : MonoBehaviour
                 Options.VR = true;
                 StartCoroutine_Auto(RollOn());
             }
-            // These items already got "Action" in Update, so each receives the message twice per
-            // trigger.
-            if (colhit.name == "BuyM-Add")
-            {
-                colhit.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-            }
-            if (colhit.name == "BuyM-Black-Active")
-            {
-                colhit.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-            }
-            if (colhit.name == "BuyButton-A")
-            {
-                colhit.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-            }
-            if (colhit.name == "BuyButton-B")
-            {
-                colhit.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-            }
-            if (colhit.name == "BuyButton-C")
-            {
-                colhit.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-            }
+            // The payment, buy and upgrade toggle buttons act through the "Action" that Update
+            // has sent them, once per trigger.
             if (colhit.name == "BuyUpgrade-A")
             {
                 Options.UpgradesBuy(0);
@@ -262,14 +241,6 @@ public class VRslider2 : MonoBehaviour
             if (colhit.name == "Close")
             {
                 Options.Upclose();
-            }
-            if (colhit.name == "Upgrade-Off")
-            {
-                colhit.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-            }
-            if (colhit.name == "Upgrade-On")
-            {
-                colhit.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
             }
             // Each page button turns on its own "on" marker and turns off its "off" one, resetting
             // every other page to off; camera1 moves to the matching view.

@@ -185,20 +185,8 @@ public class slider : MonoBehaviour {
 					StartCoroutine(RollOn()); 
 				}	
 				
-				if (hit.collider.name == "BuyM-Add")
-					hit.transform.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-				
-				if (hit.collider.name == "BuyM-Black-Active")
-					hit.transform.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-				
-				if (hit.collider.name == "BuyButton-A")
-					hit.transform.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-				
-				if (hit.collider.name == "BuyButton-B")
-					hit.transform.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-				
-				if (hit.collider.name == "BuyButton-C")
-					hit.transform.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
+				// The payment, buy and upgrade toggle buttons act through the "Action" sent above,
+				// once per tap.
 				
 				if (hit.collider.name == "BuyUpgrade-A")
 					Options.UpgradesBuy(0);
@@ -221,10 +209,6 @@ public class slider : MonoBehaviour {
 					Options.Upclose();
 				
 				
-				if (hit.collider.name == "Upgrade-Off")
-					hit.transform.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
-				if (hit.collider.name == "Upgrade-On")
-					hit.transform.SendMessage("Action", SendMessageOptions.DontRequireReceiver);
 				
 							
 			// Opening a tab shows only its "on" object and the other tabs' "off" objects. Its

@@ -167,6 +167,14 @@ public class MenuTests
 		Assert.Equal(500, Options.Upgrades[5]);
 		Assert.Equal(500, Options.gold);
 		Assert.True(options.BigShopButtonsAnim[5].GetCurrentAnimatorStateInfo(0).IsName("ShopButton-C-None"));
+		// A tap on a big shop button buys once (the scene tags them so Options' picking skips them).
+		var tierA = Scene.Add<BigShopBuy>(Host.Button("BuyButton-A"));
+		tierA.tag = "1488";
+		tierA.type = 1;
+		Options.gold = 1000;
+		Host.Click(tierA.gameObject);
+		Assert.Equal(950, Options.gold);
+		Assert.Equal(5, Options.Upgrades[1]);
 
 		var payment = Scene.Add<UnOpClose>(Host.Button("BuyM-Add"));
 		payment.type = 5;
