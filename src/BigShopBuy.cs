@@ -14,7 +14,8 @@ public class BigShopBuy : MonoBehaviour {
 	public void Action () {
 		Options.UpWait = type;
 		Options.UpgradesBuy(price);
-		// Gold is read after UpgradesBuy. When gold equals the price, neither animation plays.
+		// Gold is read after UpgradesBuy. Gold equal to the price cannot buy (UpgradesBuy needs
+		// more), so it shows the None animation.
 		if( Options.gold > Options.UpgradesPrice[price]){
 			switch(price) {
 			case 2:
@@ -29,7 +30,7 @@ public class BigShopBuy : MonoBehaviour {
 				break;
 			}
 		}
-		if( Options.gold < Options.UpgradesPrice[price]){
+		if( Options.gold <= Options.UpgradesPrice[price]){
 			switch(price) {
 			case 2:
 			Options.BigShopButtonsAnim[type].Play("ShopButton-C-None");
