@@ -80,13 +80,6 @@ namespace UnityEngine
 			playTime += dt * Math.Abs(pitch);
 			if (!loop && playTime >= clip.length) playing = false;
 		}
-		public void GetOutputData(float[] samples, int channel)
-		{
-			// What the microphone stand-in recorded, when this source plays its clip; a muted source
-			// outputs silence, as in Unity.
-			var from = clip != null && clip.microphone && !mute ? Microphone.samples : new float[0];
-			for (int i = 0; i < samples.Length; i++) samples[i] = i < from.Length ? from[i] : 0;
-		}
 	}
 
 	public class AudioLowPassFilter : Behaviour
