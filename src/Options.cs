@@ -356,10 +356,10 @@ public class Options : MonoBehaviour
 		Upgrade [5] = PlayerPrefs.GetInt ("bupRocket");
 		Upgrade [6] = PlayerPrefs.GetInt ("bupSmoke");
 		Upgrade [7] = PlayerPrefs.GetInt ("bupAlco");
-		int v1 =  PlayerPrefs.GetInt ("Player Score1");
+		int topScore =  PlayerPrefs.GetInt ("Player Score1");
 		// On a fresh install slot 1 is seeded with somenumber, 10000 by default, so the table has
 		// a score to show at first place.
-		if (v1 == 0)
+		if (topScore == 0)
 			PlayerPrefs.SetInt ("Player Score1",somenumber);
 		hey=1;
 		Top ();
@@ -424,32 +424,26 @@ public class Options : MonoBehaviour
 		DisableBadgeColliders ();
 		// Sensitivity sets the dot x as 1.1 - sens/2, the inverse of Update's (1.1 - x)*2. A sens
 		// of 2 gives x = 0.1.
-		float v = 1.1f - SensG / 2;
-		Vector3 v2 = gdot.transform.localPosition;
-		v2.x = v;
-		gdot.transform.localPosition = v2;
-		float v3 = 1.1f - SensT / 2;
-		Vector3 v4 = tdot.transform.localPosition;
-		v4.x = v3;
-		tdot.transform.localPosition = v4;
-		float v5 = 1.1f - SensVR / 2;
-		Vector3 v6 = vrdot.transform.localPosition;
-		v6.x = v5;
-		vrdot.transform.localPosition = v6;
-		float v7 = 1.1f - SensMic / 2;
-		Vector3 v8 = micdot.transform.localPosition;
-		v8.x = v7;
-		micdot.transform.localPosition = v8;
+		Vector3 gyroDot = gdot.transform.localPosition;
+		gyroDot.x = 1.1f - SensG / 2;
+		gdot.transform.localPosition = gyroDot;
+		Vector3 touchDot = tdot.transform.localPosition;
+		touchDot.x = 1.1f - SensT / 2;
+		tdot.transform.localPosition = touchDot;
+		Vector3 vrDot = vrdot.transform.localPosition;
+		vrDot.x = 1.1f - SensVR / 2;
+		vrdot.transform.localPosition = vrDot;
+		Vector3 micDot = micdot.transform.localPosition;
+		micDot.x = 1.1f - SensMic / 2;
+		micdot.transform.localPosition = micDot;
 		// Volume sets the dot z as -0.7 + vol*2, the inverse of Update's (0.7 + z)/2. A volume of
 		// 0.5 gives z = 0.3.
-		float v9 = -0.7f + M * 2;
-		Vector3 v10 = mdot.transform.localPosition;
-		v10.z = v9;
-		mdot.transform.localPosition = v10;
-		float v11 = -0.7f + S * 2;
-		Vector3 v12 = sdot.transform.localPosition;
-		v12.z = v11;
-		sdot.transform.localPosition = v12;
+		Vector3 musicDot = mdot.transform.localPosition;
+		musicDot.z = -0.7f + M * 2;
+		mdot.transform.localPosition = musicDot;
+		Vector3 soundDot = sdot.transform.localPosition;
+		soundDot.z = -0.7f + S * 2;
+		sdot.transform.localPosition = soundDot;
 	}
 	public virtual  void  colorchange (){
 		prevcolor = ((Renderer) mark.GetComponent (typeof(Renderer))).material.GetColor ("_EmisColor");
@@ -489,9 +483,9 @@ public class Options : MonoBehaviour
 		}
 	}
 	public virtual  void  Using (){
-		int v = 0;
-		for (; v<15; v++)
-			bageinuse[v].SetActive(false);
+		int i = 0;
+		for (; i<15; i++)
+			bageinuse[i].SetActive(false);
 		// spaceleft is rebuilt from badgestatus on every call: start at 3 and subtract each
 		// equipped badge's slot count. It can go negative if saved statuses equip more than three
 		// slots.
@@ -499,18 +493,18 @@ public class Options : MonoBehaviour
 		bagehalos.Clear();
 		bagenumber.Clear();
 		bagecolor.Clear();
-		int v1;
-		for (v1 = 0; v1< 15; v1++)
-			if (badgestatus [v1] == 1)
+		int badgeIndex;
+		for (badgeIndex = 0; badgeIndex< 15; badgeIndex++)
+			if (badgestatus [badgeIndex] == 1)
 			{
-				bagenumber.Push(v1);
-				spaceleft-=spaces[v1]+1;
+				bagenumber.Push(badgeIndex);
+				spaceleft-=spaces[badgeIndex]+1;
 				// A badge that takes two slots pushes its color and halo position twice, so the
 				// three indicators always show one entry per slot.
-				for (int v2 = 0; v2 < spaces[v1]+1; v2++)
+				for (int slot = 0; slot < spaces[badgeIndex]+1; slot++)
 				{
-					bagecolor.Push(colors[v1]);
-					bagehalos.Push(backlights[v1]);
+					bagecolor.Push(colors[badgeIndex]);
+					bagehalos.Push(backlights[badgeIndex]);
 				}
 			}
 		// Empty slots are padded with colors[15] and backlights[15], so indices 0..2 are always
@@ -518,14 +512,14 @@ public class Options : MonoBehaviour
 		// backlights as well.
 		if (bagecolor.length<3)
 		{
-			int v3 = bagecolor.length;
-			for (; v3< 3; v3++)
+			int colorCount = bagecolor.length;
+			for (; colorCount< 3; colorCount++)
 				bagecolor.Push(colors[15]);
 		}
 		if (bagehalos.length<3)
 		{
-			int v4 = bagehalos.length;
-			for (; v4 < 3;v4++)
+			int haloCount = bagehalos.length;
+			for (; haloCount < 3;haloCount++)
 				bagehalos.Push(backlights[15]);
 		}
 		if (bagecolor.length>0)
@@ -544,41 +538,35 @@ public class Options : MonoBehaviour
 		// use.
 		if (bagenumber.length==1)
 		{
-			float v5 = -3.6f;
-			Vector3 v6 = bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position;
-			v6.x = v5;
-			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position =v6;
+			Vector3 firstIcon = bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position;
+			firstIcon.x = -3.6f;
+			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position = firstIcon;
 			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].SetActive(true);
 		}
 		if (bagenumber.length==2)
 		{
-			float v7 = -3;
-			Vector3 v8 = bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position;
-			v8.x = v7;
-			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position =v8;
+			Vector3 firstIcon = bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position;
+			firstIcon.x = -3;
+			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position = firstIcon;
 			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].SetActive(true);
-			float v9 = -4.2f;
-			Vector3 v10 = bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].transform.position;
-			v10.x = v9;
-			bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].transform.position =v10;
+			Vector3 secondIcon = bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].transform.position;
+			secondIcon.x = -4.2f;
+			bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].transform.position = secondIcon;
 			bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].SetActive(true);
 		}
 		if (bagenumber.length==3)
 		{
-			float v11 = -2.6f;
-			Vector3 v12 = bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position;
-			v12.x = v11;
-			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position =v12;
+			Vector3 firstIcon = bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position;
+			firstIcon.x = -2.6f;
+			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].transform.position = firstIcon;
 			bageinuse[RuntimeServices.UnboxInt32(bagenumber[0])].SetActive(true);
-			float v13 = -3.6f;
-			Vector3 v14 = bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].transform.position;
-			v14.x = v13;
-			bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].transform.position =v14;
+			Vector3 secondIcon = bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].transform.position;
+			secondIcon.x = -3.6f;
+			bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].transform.position = secondIcon;
 			bageinuse[RuntimeServices.UnboxInt32(bagenumber[1])].SetActive(true);
-			float v15 = -4.6f;
-			Vector3 v16 = bageinuse[RuntimeServices.UnboxInt32(bagenumber[2])].transform.position;
-			v16.x = v15;
-			bageinuse[RuntimeServices.UnboxInt32(bagenumber[2])].transform.position =v16;
+			Vector3 thirdIcon = bageinuse[RuntimeServices.UnboxInt32(bagenumber[2])].transform.position;
+			thirdIcon.x = -4.6f;
+			bageinuse[RuntimeServices.UnboxInt32(bagenumber[2])].transform.position = thirdIcon;
 			bageinuse[RuntimeServices.UnboxInt32(bagenumber[2])].SetActive(true);
 		}
 	}
@@ -650,8 +638,8 @@ public class Options : MonoBehaviour
 		}
 	}
 	public virtual  void  UsedBadge (){
-		int v = 0;
-		for (; v< 15; v++)  badgestat[v].SetActive(false);
+		int i = 0;
+		for (; i< 15; i++)  badgestat[i].SetActive(false);
 		string s = Useb;
 		// Useb is a flat comma list read three entries per high-score place: place hey uses
 		// indices hey*3-3 to hey*3-1, so place 1 reads 0..2 and place 10 reads 27..29. The default
@@ -659,68 +647,61 @@ public class Options : MonoBehaviour
 		// index past the end.
 		string[] strings = s.Split(","[0]);
 		// hey is 1-based for the place shown; ar is 0-based, so ar[hey-1] is that place's score.
-		int v1 = hey - 1;
-		int[] v2 = new int[3];
-		v2[0] = hey*3-1;
-		v2[1] = hey * 3 - 2;
-		v2[2] = hey * 3 - 3;
+		int scoreIndex = hey - 1;
+		int[] entryIndex = new int[3];
+		entryIndex[0] = hey*3-1;
+		entryIndex[1] = hey * 3 - 2;
+		entryIndex[2] = hey * 3 - 3;
 		// Moves the place marker down by 0.325 per place: place 1 sits at z 1.235, place 10 at
 		// -1.69.
-		float v6 = 1.56f - 0.325f * hey;
-		Vector3 v7 = statmark.transform.localPosition;
-		v7.z = v6;
-		statmark.transform.localPosition = v7;
+		Vector3 statmarkPosition = statmark.transform.localPosition;
+		statmarkPosition.z = 1.56f - 0.325f * hey;
+		statmark.transform.localPosition = statmarkPosition;
 		((TextMesh) txttopplace.GetComponent(typeof(TextMesh))).text=RuntimeServices.op_Addition(string.Empty,hey);
-		((TextMesh) txttopscore.GetComponent(typeof(TextMesh))).text=RuntimeServices.op_Addition(string.Empty, ar[v1]);
-		int[] v3 = new int[3];
-		v3[0]= int.Parse(strings[v2[0]]);
-		v3[1] = int.Parse(strings[v2[1]]);
-		v3[2] = int.Parse(strings[v2[2]]);
-		UnityScript.Lang.Array v4 = new UnityScript.Lang.Array();
-		for (int v5 = 0; v5 < 3; v5++)
-			if (v3[v5]<15)  v4.Push(v3[v5]);
-		if (v4.length == 0)
+		((TextMesh) txttopscore.GetComponent(typeof(TextMesh))).text=RuntimeServices.op_Addition(string.Empty, ar[scoreIndex]);
+		int[] badgeIds = new int[3];
+		badgeIds[0]= int.Parse(strings[entryIndex[0]]);
+		badgeIds[1] = int.Parse(strings[entryIndex[1]]);
+		badgeIds[2] = int.Parse(strings[entryIndex[2]]);
+		UnityScript.Lang.Array shownBadges = new UnityScript.Lang.Array();
+		for (int slot = 0; slot < 3; slot++)
+			if (badgeIds[slot]<15)  shownBadges.Push(badgeIds[slot]);
+		if (shownBadges.length == 0)
 			Textes[23].SetActive(true);
-		if (v4.length == 1)
+		if (shownBadges.length == 1)
 		{
-			int v8 = 0;
-			Vector3 v9 = badgestat[RuntimeServices.UnboxInt32(v4[0])].transform.localPosition;
-			v9.z = v8;
-			badgestat[RuntimeServices.UnboxInt32(v4[0])].transform.localPosition = v9;
-			badgestat[RuntimeServices.UnboxInt32(v4[0])].SetActive(true);
+			Vector3 firstIcon = badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].transform.localPosition;
+			firstIcon.z = 0;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].transform.localPosition = firstIcon;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].SetActive(true);
 			Textes[23].SetActive(false);
 		}
-		if (v4.length == 2)
+		if (shownBadges.length == 2)
 		{
-			float v10 = -0.1f;
-			Vector3 v11 = badgestat[RuntimeServices.UnboxInt32(v4[0])].transform.localPosition;
-			v11.z = v10;
-			badgestat[RuntimeServices.UnboxInt32(v4[0])].transform.localPosition = v11;
-			badgestat[RuntimeServices.UnboxInt32(v4[0])].SetActive(true);
-			float v12 = 0.1f;
-			Vector3 v13 = badgestat[RuntimeServices.UnboxInt32(v4[1])].transform.localPosition;
-			v13.z = v12;
-			badgestat[RuntimeServices.UnboxInt32(v4[1])].transform.localPosition = v13;
-			badgestat[RuntimeServices.UnboxInt32(v4[1])].SetActive(true);
+			Vector3 firstIcon = badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].transform.localPosition;
+			firstIcon.z = -0.1f;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].transform.localPosition = firstIcon;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].SetActive(true);
+			Vector3 secondIcon = badgestat[RuntimeServices.UnboxInt32(shownBadges[1])].transform.localPosition;
+			secondIcon.z = 0.1f;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[1])].transform.localPosition = secondIcon;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[1])].SetActive(true);
 			Textes[23].SetActive(false);
 		}
-		if (v4.length == 3)
+		if (shownBadges.length == 3)
 		{
-			float v14 = -0.2f;
-			Vector3 v15 = badgestat[RuntimeServices.UnboxInt32(v4[0])].transform.localPosition;
-			v15.z = v14;
-			badgestat[RuntimeServices.UnboxInt32(v4[0])].transform.localPosition = v15;
-			badgestat[RuntimeServices.UnboxInt32(v4[0])].SetActive(true);
-			int v16 = 0;
-			Vector3 v17 = badgestat[RuntimeServices.UnboxInt32(v4[1])].transform.localPosition;
-			v17.z = v16;
-			badgestat[RuntimeServices.UnboxInt32(v4[1])].transform.localPosition = v17;
-			badgestat[RuntimeServices.UnboxInt32(v4[1])].SetActive(true);
-			float v18 = 0.2f;
-			Vector3 v19 = badgestat[RuntimeServices.UnboxInt32(v4[2])].transform.localPosition;
-			v19.z = v18;
-			badgestat[RuntimeServices.UnboxInt32(v4[2])].transform.localPosition = v19;
-			badgestat[RuntimeServices.UnboxInt32(v4[2])].SetActive(true);
+			Vector3 firstIcon = badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].transform.localPosition;
+			firstIcon.z = -0.2f;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].transform.localPosition = firstIcon;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[0])].SetActive(true);
+			Vector3 secondIcon = badgestat[RuntimeServices.UnboxInt32(shownBadges[1])].transform.localPosition;
+			secondIcon.z = 0;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[1])].transform.localPosition = secondIcon;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[1])].SetActive(true);
+			Vector3 thirdIcon = badgestat[RuntimeServices.UnboxInt32(shownBadges[2])].transform.localPosition;
+			thirdIcon.z = 0.2f;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[2])].transform.localPosition = thirdIcon;
+			badgestat[RuntimeServices.UnboxInt32(shownBadges[2])].SetActive(true);
 			Textes[23].SetActive(false);
 		}
 	}
@@ -731,30 +712,24 @@ public class Options : MonoBehaviour
 	public virtual  void  Slidering (){
 		// Slider fill lengths scale linearly with value: volume 0.5 gives 33, sensitivity 2 gives
 		// 31.6.
-		float v =M*66;
-		Vector3 v2 = sliderm.transform.localScale;
-		v2.y = v;
-		sliderm.transform.localScale = v2;
-		float v3 = S*66;
-		Vector3 v4 = sliders.transform.localScale;
-		v4.y = v3;
-		sliders.transform.localScale = v4;
-		float v5 = SensVR*15.8f;
-		Vector3 v6 = slidersenvr.transform.localScale;
-		v6.x = v5;
-		slidersenvr.transform.localScale = v6;
-		float v7 = SensMic*15.8f;
-		Vector3 v8 = slidersenmic.transform.localScale;
-		v8.x = v7;
-		slidersenmic.transform.localScale = v8;
-		float v9 = SensG*15.8f;
-		Vector3 v10 = sliderseng.transform.localScale;
-		v10.x = v9;
-		sliderseng.transform.localScale = v10;
-		float v11 = SensT*15.8f;
-		Vector3 v12 = slidersent.transform.localScale;
-		v12.x = v11;
-		slidersent.transform.localScale = v12;
+		Vector3 musicScale = sliderm.transform.localScale;
+		musicScale.y = M*66;
+		sliderm.transform.localScale = musicScale;
+		Vector3 soundScale = sliders.transform.localScale;
+		soundScale.y = S*66;
+		sliders.transform.localScale = soundScale;
+		Vector3 vrScale = slidersenvr.transform.localScale;
+		vrScale.x = SensVR*15.8f;
+		slidersenvr.transform.localScale = vrScale;
+		Vector3 micScale = slidersenmic.transform.localScale;
+		micScale.x = SensMic*15.8f;
+		slidersenmic.transform.localScale = micScale;
+		Vector3 gyroScale = sliderseng.transform.localScale;
+		gyroScale.x = SensG*15.8f;
+		sliderseng.transform.localScale = gyroScale;
+		Vector3 touchScale = slidersent.transform.localScale;
+		touchScale.x = SensT*15.8f;
+		slidersent.transform.localScale = touchScale;
 	}
 	public virtual  void  Update (){
 		if (sett)
@@ -776,18 +751,15 @@ public class Options : MonoBehaviour
 		varvar2 = (int)(hid / 2);
 		// Each axis is moved 5*deltaTime of the remaining distance toward markpos per frame, so
 		// the mark eases in rather than jumping.
-		float v = Mathf.Lerp(mark.transform.position.y, markpos.y, 5*Time.deltaTime);
-		Vector3 v2 = mark.transform.position;
-		v2.y = v;
-		mark.transform.position = v2;
-		float v3 = Mathf.Lerp(mark.transform.position.x, markpos.x, 5*Time.deltaTime);
-		Vector3 v4 = mark.transform.position;
-		v4.x = v3;
-		mark.transform.position = v4;
-		float v5 = Mathf.Lerp(mark.transform.position.z, markpos.z,5*Time.deltaTime);
-		Vector3 v6 = mark.transform.position;
-		v6.z = v5;
-		mark.transform.position = v6;
+		Vector3 markPosition = mark.transform.position;
+		markPosition.y = Mathf.Lerp(mark.transform.position.y, markpos.y, 5*Time.deltaTime);
+		mark.transform.position = markPosition;
+		markPosition = mark.transform.position;
+		markPosition.x = Mathf.Lerp(mark.transform.position.x, markpos.x, 5*Time.deltaTime);
+		mark.transform.position = markPosition;
+		markPosition = mark.transform.position;
+		markPosition.z = Mathf.Lerp(mark.transform.position.z, markpos.z,5*Time.deltaTime);
+		mark.transform.position = markPosition;
 		// t runs from 0.05 to 1 after colorchange() and drives the emission blend from prevcolor
 		// toward nextcolor. It is not clamped and can pass 1 by one frame's delta.
 		if (!(t>=1)) t+=Time.deltaTime;
@@ -867,9 +839,5 @@ public class Options : MonoBehaviour
 		PlayerPrefs.Save ();
 	}
 	public virtual  void  Main (){
-	}
-
-	public Options()
-	{
 	}
 }
