@@ -69,7 +69,6 @@ public class VRslider2 : MonoBehaviour
             // Halo cutoff runs from 1 at delay 0 to 0 at delay 1; InverseLerp clamps, so delay
             // above 1 still gives 0.
             Halo.SetFloat("_Cutoff", Mathf.InverseLerp(1f, 0f, delay));
-            Vector3 forwardTest = transform.worldToLocalMatrix.MultiplyVector(transform.right * 1.66f);
             // The ray points from this object toward the direction marker.
             Physics.Raycast(transform.position, RayDirection.transform.position - transform.position, out hit, 10000f);
             Debug.DrawLine(transform.position, RayDirection.transform.position, Color.red);
@@ -80,7 +79,6 @@ public class VRslider2 : MonoBehaviour
                 lasthit = hit;
                 delay = 0;
             }
-            Vector3 acceleration;
             // colhit is never set here; it must be assigned elsewhere, and while it is null no
             // dwell, label or action happens.
             if (Physics.Raycast(ray, out hit, 100f) && colhit != null)
@@ -89,7 +87,6 @@ public class VRslider2 : MonoBehaviour
                 // Background colliders never trigger and hold the timer at zero.
                 if (colhit.tag != "backgrounds")
                 {
-                    acceleration = Input.gyro.rotationRate;
                     // With frame time summed, e.g. 60 frames of about 0.0167 s, the action fires
                     // near one second and the timer resets so it cannot repeat at once.
                     if (delay >= 1f)

@@ -96,8 +96,7 @@ public class camera1 : MonoBehaviour{
 		// rotation is left untouched.
 		if (!Options.MenuVR) transform.rotation = Quaternion.Slerp(transform.rotation, target1, 0.02f);
 
-		var newyer = currentHeight;
-		transform.position = new Vector3(transform.position.x, newyer, transform.position.z);
+		transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
 
 
 		// This fires once: clearing door stops the retarget from repeating until door is set to 1

@@ -1,5 +1,5 @@
-// Engine stand-in for Unity's math types (Vector2, Vector3, Quaternion, Matrix4x4, Mathf, Color,
-// Rect, Random): the plain arithmetic the game's scripts call. Not Unity.
+// Engine stand-in for Unity's math types (Vector2, Vector3, Quaternion, Mathf, Color, Rect,
+// Random): the plain arithmetic the game's scripts call. Not Unity.
 using System;
 
 namespace UnityEngine
@@ -135,14 +135,6 @@ namespace UnityEngine
 			float pitch = -(float)Math.Asin(Math.Clamp(f.y, -1f, 1f)) * Mathf.Rad2Deg;
 			return Euler(pitch, yaw, 0);
 		}
-	}
-
-	// Only the rotation and scale part: the scripts multiply directions with it.
-	public struct Matrix4x4
-	{
-		internal Quaternion rotation;
-		internal Vector3 scale;
-		public Vector3 MultiplyVector(Vector3 v) { return Vector3.Scale(rotation * v, scale); }
 	}
 
 	public static class Mathf

@@ -53,15 +53,6 @@ namespace UnityEngine
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		internal Vector3 up { get { return rotation * Vector3.up; } }
 
-		public Matrix4x4 worldToLocalMatrix
-		{
-			get
-			{
-				Vector3 s = lossyScale;
-				return new Matrix4x4 { rotation = Quaternion.Inverse(rotation), scale = new Vector3(1 / s.x, 1 / s.y, 1 / s.z) };
-			}
-		}
-
 		internal Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		internal Vector3 InverseTransformPoint(Vector3 p)
 		{
