@@ -36,46 +36,43 @@ public class LoadVisual : MonoBehaviour {
 	public static int hint;
 
 	/// <summary>
-	/// hint comes from GetHint in the range 3..29, so wait is 0..26, matching the 27 badges and
-	/// colours; 0 means no hint was picked, so it falls back to 3.
+	/// hint comes from GetHint in the range 3..29, so hintIndex is 0..26, matching the 27 badges
+	/// and colours; 0 means no hint was picked, so it falls back to 3.
 	/// </summary>
 	public void Order()
 	{
 		if(hint == 0)hint = 3;
 	
-		string sLanguage = Application.systemLanguage.ToString();
-		int wait = hint-3;
-		int fWait = hint + 27;
+		int hintIndex = hint-3;
 		
 		
 		for(int i = 0; i < 12; i++)effe[i].SetActive(false);
 		
-		// Only waits above 15 show an effect: wait 16..26 maps to effe 1..11, so effe[0] never
+		// Only indices above 15 show an effect: 16..26 maps to effe 1..11, so effe[0] never
 		// shows.
-		if(wait > 15)
+		if(hintIndex > 15)
 		{
-			int a = wait-15;
-			effe[a].SetActive(true);
+			effe[hintIndex-15].SetActive(true);
 		}
 		
 		for(int i = 0; i < 27; i++)bages[i].SetActive(false);
-		bages[wait].SetActive(true);
+		bages[hintIndex].SetActive(true);
 		
-		string locpre = TextManager.GetText(")loadingname" + wait);
+		string locpre = TextManager.GetText(")loadingname" + hintIndex);
 		if(locpre != null && locpre != string.Empty)
 		{ // если значение перевода не пустое, то заменяем текст в TextMesh'e						
 		locpre = locpre.Replace("<sep>", "\n");
 		((TextMesh)textname.GetComponent(typeof(TextMesh))).text = string.Empty + locpre;
 		}		
 	
-		locpre = TextManager.GetText(")loadingdis" + wait);
+		locpre = TextManager.GetText(")loadingdis" + hintIndex);
 		if(locpre != null && locpre != string.Empty)
 		{ // если значение перевода не пустое, то заменяем текст в TextMesh'e						
 		locpre = locpre.Replace("<sep>", "\n");
 		((TextMesh)textdescription.GetComponent(typeof(TextMesh))).text = string.Empty + locpre;
 		}		
 
-		((Renderer)textname.GetComponent(typeof(Renderer))).material.color = loadcolors[wait];
+		((Renderer)textname.GetComponent(typeof(Renderer))).material.color = loadcolors[hintIndex];
 		
 		
 		anim = gameObject.GetComponent("Animator") as Animator;
