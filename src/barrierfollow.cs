@@ -9,10 +9,6 @@ public class barrierfollow : MonoBehaviour
 {
     public GameObject target;
 
-    public barrierfollow()
-    {
-    }
-
     public virtual void Update()
     {
         // Throws every frame if target is null, that is until Main has found "man".

@@ -7,10 +7,6 @@ using UnityEngine;
 [Serializable]
 public class chunk : MonoBehaviour
 {
-    public chunk()
-    {
-    }
-
     public virtual void Re()
     {
     }

@@ -15,10 +15,6 @@ public class decay : MonoBehaviour
 
     public float targetDis;
 
-    public decay()
-    {
-    }
-
     public virtual void Start()
     {
         ourPos = transform.position.y;

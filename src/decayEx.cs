@@ -18,10 +18,6 @@ public class decayEx : MonoBehaviour
 
     public int dir;
 
-    public decayEx()
-    {
-    }
-
     public virtual void Start()
     {
         ourPos = transform.position.y;

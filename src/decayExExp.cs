@@ -22,10 +22,6 @@ public class decayExExp : MonoBehaviour
     [NonSerialized]
     public static int CountDown;
 
-    public decayExExp()
-    {
-    }
-
     /// <summary>
     /// Each reuse decrements the shared CountDown; once it goes below zero a VRrestart is sent
     /// DoIt.

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class planefollow : MonoBehaviour
 {
-    public planefollow()
-    {
-    }
-
     /// <summary>
     /// Holds the plane 650 units below the player's y, at the x and z taken from DeusExExp.
     /// </summary>

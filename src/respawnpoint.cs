@@ -11,10 +11,6 @@ public class respawnpoint : MonoBehaviour
 
     public int type;
 
-    public respawnpoint()
-    {
-    }
-
     public virtual void Re()
     {
         lvl = 0;
