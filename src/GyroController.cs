@@ -91,22 +91,20 @@ public class GyroController : MonoBehaviour {
 				forwardInput = ( Input.acceleration.z - fixZ ) * -1;
 			}
 			
-			sideInput = (float)Math.Round( (double)sideInput, 2 );
-			forwardInput = (float)Math.Round( (double)forwardInput, 2 );
+			sideInput = (float)Math.Round( sideInput, 2 );
+			forwardInput = (float)Math.Round( forwardInput, 2 );
 			
 			// Forward adds 1.25 × sensitivityGyro × gyroType per physics step. For example, 0.2
 			// tilt × 1.25 × 2 × 1 gives +0.5 to velocity.z, and gyroType 0 disables forward tilt.
-			float tempVar = ((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity.z + forwardInput * 10 / 8 * sensitivityGyro * gyroType;
-			Vector3 tempVar2 = ((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity;
-			tempVar2.z = tempVar;
-			((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity = tempVar2;
+			Vector3 velocity = ((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity;
+			velocity.z += forwardInput * 10 / 8 * sensitivityGyro * gyroType;
+			((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity = velocity;
 			
 			// Side tilt uses raw acceleration.x, not offset by fixX, and is not scaled by
 			// gyroType.
-			float tempVar3 = ((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity.x + sideInput * 10 / 10 * sensitivityGyro;
-			Vector3 tempVar4 = ((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity;
-			tempVar4.x = tempVar3;
-			((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity = tempVar4;
+			velocity = ((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity;
+			velocity.x += sideInput * 10 / 10 * sensitivityGyro;
+			((Rigidbody)GetComponent( typeof(Rigidbody) )).velocity = velocity;
 		}
 		
 		// Only the first touch counts. Screen x drives world x and screen y drives world z, each

@@ -34,26 +34,23 @@ public class decayEx : MonoBehaviour
         targetDis -= targetPos;
         if (shroomed)
         {
-            var num = (transform.eulerAngles.y + (8 * dir * Time.deltaTime));
-            var vector = transform.eulerAngles;
-            vector.y = num;
-            transform.eulerAngles = vector;
+            var angles = transform.eulerAngles;
+            angles.y += 8 * dir * Time.deltaTime;
+            transform.eulerAngles = angles;
         }
 
         // Keeps y inside 1..359 by wrapping at the edges; the jump is a visible one-degree step.
         if ((transform.eulerAngles.y > 359))
         {
-            var num1 = 1;
-            var vector2 = transform.eulerAngles;
-            vector2.y = num1;
-            transform.eulerAngles = vector2;
+            var angles = transform.eulerAngles;
+            angles.y = 1;
+            transform.eulerAngles = angles;
         }
         else if ((transform.eulerAngles.y < 1))
         {
-            var num2 = 359;
-            var vector3 = transform.eulerAngles;
-            vector3.y = num2;
-            transform.eulerAngles = vector3;
+            var angles = transform.eulerAngles;
+            angles.y = 359;
+            transform.eulerAngles = angles;
         }
 
         if ((targetDis >= 200f))

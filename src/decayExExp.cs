@@ -73,24 +73,21 @@ public class decayExExp : MonoBehaviour
 
         if (shroom.avBonus)
         {
-            var num = (transform.eulerAngles.y + (24 * dir * Time.deltaTime));
-            var vector = transform.eulerAngles;
-            vector.y = num;
-            transform.eulerAngles = vector;
+            var angles = transform.eulerAngles;
+            angles.y += 24 * dir * Time.deltaTime;
+            transform.eulerAngles = angles;
             // Wraps between 1 and 359, as decayEx does.
             if ((transform.eulerAngles.y > 359))
             {
-                var num1 = 1;
-                var vector2 = transform.eulerAngles;
-                vector2.y = num1;
-                transform.eulerAngles = vector2;
+                angles = transform.eulerAngles;
+                angles.y = 1;
+                transform.eulerAngles = angles;
             }
             else if ((transform.eulerAngles.y < 1))
             {
-                var num2 = 359;
-                var vector3 = transform.eulerAngles;
-                vector3.y = num2;
-                transform.eulerAngles = vector3;
+                angles = transform.eulerAngles;
+                angles.y = 359;
+                transform.eulerAngles = angles;
             }
         }
     }
