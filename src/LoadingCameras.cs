@@ -9,9 +9,7 @@ public class LoadingCameras : MonoBehaviour {
 	
 	// Use this for initialization
 	public void Start () {
-		// Comparing with tr is the same as testing Options.VR directly.
-		bool tr = true;
-		if (Options.VR == tr) {
+		if (Options.VR) {
 			// The VR cameras are switched off as whole objects. The normal camera only has its
 			// Camera component disabled, so its other components keep running.
 			VRcamera1.SetActive(true);

@@ -58,7 +58,6 @@ public class iphone2 : MonoBehaviour {
 	/// sampling in the same frame can return a reading that is not yet settled.
 	/// </summary>
 	public IEnumerator  Start (){
-		bool vrOn= true;
 		SVR = PlayerPrefs.GetFloat("SensVR");
 		GTI = PlayerPrefs.GetInt ("GyroT");
 		SG = PlayerPrefs.GetFloat("SensG");
@@ -76,7 +75,7 @@ public class iphone2 : MonoBehaviour {
 		fixY = Input.acceleration.y;
 		fixX = Input.acceleration.x;
 		fixZ = Input.acceleration.z;
-		if (Options.VR == vrOn){
+		if (Options.VR){
 			VRobject2 = VRobject1.GetComponent<GyroController>().VrRotateYo.y;
 			y = (float)VRobject2;
 			fixVR = y;
@@ -88,11 +87,10 @@ public class iphone2 : MonoBehaviour {
 	/// Recalibrates the neutral tilt and, in VR, the neutral head yaw to the current pose.
 	/// </summary>
 	public void  Calib (){
-		bool vrOn= true;
 		fixY = Input.acceleration.y;
 		fixX = Input.acceleration.x;
 		fixZ = Input.acceleration.z;
-		if (Options.VR == vrOn){
+		if (Options.VR){
 			VRobject2 = VRobject1.GetComponent<GyroController>().VrRotateYo.y;
 			y = (float)VRobject2;
 			fixVR = y;
@@ -100,11 +98,10 @@ public class iphone2 : MonoBehaviour {
 	}
 
 	public void  OnEnable (){
-		bool vrOn= true;
 		fixY = Input.acceleration.y;
 		fixX = Input.acceleration.x;
 		fixZ = Input.acceleration.z;
-		if (Options.VR == vrOn){
+		if (Options.VR){
 			VRobject2 = VRobject1.GetComponent<GyroController>().VrRotateYo.y;
 			y = (float)VRobject2;
 			fixVR = y;

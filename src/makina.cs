@@ -99,12 +99,11 @@ public class Makina : MonoBehaviour
 			buttonstate = 1 + energy;
 			accelcd = 2f;
 			brake -= 40;
-			float newY = ((Rigidbody)(object)GetComponent(typeof(Rigidbody))).velocity.y - 100;
-			Vector3 velocity = ((Rigidbody)(object)GetComponent(typeof(Rigidbody))).velocity;
-			velocity.y = newY;
-			((Rigidbody)(object)GetComponent(typeof(Rigidbody))).velocity = velocity;
+			Vector3 velocity = ((Rigidbody)GetComponent(typeof(Rigidbody))).velocity;
+			velocity.y -= 100;
+			((Rigidbody)GetComponent(typeof(Rigidbody))).velocity = velocity;
 			slowingdown = true;
-			((ParticleSystem)(object)FXFIRETalisman.GetComponent(typeof(ParticleSystem))).Play();
+			((ParticleSystem)FXFIRETalisman.GetComponent(typeof(ParticleSystem))).Play();
 			slow = true;
 		}
 	}
@@ -119,7 +118,7 @@ public class Makina : MonoBehaviour
 			if (!(timebonus.avBonus)) Time.timeScale = timebonus.deftime*0.75f;
 			if (timebonus.avBonus) timebonus.durLeft += Time.deltaTime*18;
 			tslow = true;
-			((ParticleSystem)(object)FXTIMEWARPTalisman.GetComponent(typeof(ParticleSystem))).Play();
+			((ParticleSystem)FXTIMEWARPTalisman.GetComponent(typeof(ParticleSystem))).Play();
 			slow = true;
 		}
 	}
@@ -143,7 +142,7 @@ public class Makina : MonoBehaviour
 			// Gold conversion drains 64 per second, twice the rate of slow motion or shield.
 			brake -= 64*Time.deltaTime;
 			slowingdown = true;
-			((ParticleSystem)(object)FXGOLDTalisman.GetComponent(typeof(ParticleSystem))).Play();
+			((ParticleSystem)FXGOLDTalisman.GetComponent(typeof(ParticleSystem))).Play();
 			slow = true;
 		}
 	}
@@ -169,13 +168,12 @@ public class Makina : MonoBehaviour
 	
 	public virtual void FixedUpdate ()
 	{
-		bool micExpected = true;
 		MenPos = this.transform.position;
 		// slow is cleared in OnGUI and set by any power used since. While it stays false, these
 		// effects stop.
 		if (!(slow)) {
-			((ParticleSystem)(object)FXGOLDTalisman.GetComponent(typeof(ParticleSystem))).Stop();
-			((ParticleSystem)(object)FXTIMEWARPTalisman.GetComponent(typeof(ParticleSystem))).Stop();
+			((ParticleSystem)FXGOLDTalisman.GetComponent(typeof(ParticleSystem))).Stop();
+			((ParticleSystem)FXTIMEWARPTalisman.GetComponent(typeof(ParticleSystem))).Stop();
 		}
 		if ((accelcd > 0)) {
 			accelcd -= Time.deltaTime;
@@ -194,7 +192,7 @@ public class Makina : MonoBehaviour
 		if (!(GUIexp2.paused)) {
 			velo = Body.velocity.y;
 			// velocity speed
-			if (((Options.VR) && (MicAvailible == micExpected) && (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(typeof(MicControl), null))) && (!(MicControl.loudness <= MicLoudnessToUsePower + MicLoudnessAdd))) {
+			if (((Options.VR) && (MicAvailible) && (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(typeof(MicControl), null))) && (!(MicControl.loudness <= MicLoudnessToUsePower + MicLoudnessAdd))) {
 				// Only a lapsed cooldown can be re-armed, so sustained loudness does not restart
 				// the window.
 				if ((!(Cooldown >= 0.1f))) {
@@ -224,9 +222,9 @@ public class Makina : MonoBehaviour
 			if ((VolumeM.pitcher < 1.1f)) VolumeM.pitcher += 0.02f;
 			if ((Time.timeScale > rocktime)) Time.timeScale = rocktime;
 			if (!(avBonusUp)) {
-				if (!(((ParticleSystem)(object)FireEffect.GetComponent(typeof(ParticleSystem))).isPlaying)) ((ParticleSystem)(object)FireEffect.GetComponent(typeof(ParticleSystem))).Play();
+				if (!(((ParticleSystem)FireEffect.GetComponent(typeof(ParticleSystem))).isPlaying)) ((ParticleSystem)FireEffect.GetComponent(typeof(ParticleSystem))).Play();
 			} else {
-				if (!(((ParticleSystem)(object)rocketup.GetComponent(typeof(ParticleSystem))).isPlaying)) ((ParticleSystem)(object)rocketup.GetComponent(typeof(ParticleSystem))).Play();
+				if (!(((ParticleSystem)rocketup.GetComponent(typeof(ParticleSystem))).isPlaying)) ((ParticleSystem)rocketup.GetComponent(typeof(ParticleSystem))).Play();
 			}
 			shroom.times -= Time.deltaTime;
 			//bonus score
@@ -241,10 +239,10 @@ public class Makina : MonoBehaviour
 				avBonusUp = false;
 				durationLeft = 0;
 				Time.timeScale = timebonus.deftime;
-				((ParticleSystem)(object)FireEffect.GetComponent(typeof(ParticleSystem))).Stop();
-				((ParticleSystem)(object)rocketup.GetComponent(typeof(ParticleSystem))).Stop();
+				((ParticleSystem)FireEffect.GetComponent(typeof(ParticleSystem))).Stop();
+				((ParticleSystem)rocketup.GetComponent(typeof(ParticleSystem))).Stop();
 				shroom.timess = 1;
-				((AudioSource)(object)camerara.Self.Myself.GetComponent(typeof(AudioSource))).mute = true;
+				((AudioSource)camerara.Self.Myself.GetComponent(typeof(AudioSource))).mute = true;
 			}
 		}
 		// Every power is tried. Each one checks its own badger flag and energy cost.
@@ -275,11 +273,11 @@ public class Makina : MonoBehaviour
 			durLeft -= Time.deltaTime*8;
 			energy = 3;
 			GUIexp2.bonustype = 2;
-			if (!(((ParticleSystem)(object)energyup.GetComponent(typeof(ParticleSystem))).isPlaying)) ((ParticleSystem)(object)energyup.GetComponent(typeof(ParticleSystem))).Play();
+			if (!(((ParticleSystem)energyup.GetComponent(typeof(ParticleSystem))).isPlaying)) ((ParticleSystem)energyup.GetComponent(typeof(ParticleSystem))).Play();
 			if (durLeft < 0.1f) {
 				unenergy = false;
 				energy = 0;
-				((ParticleSystem)(object)energyup.GetComponent(typeof(ParticleSystem))).Stop();
+				((ParticleSystem)energyup.GetComponent(typeof(ParticleSystem))).Stop();
 				durLeft = 0;
 			}
 		}
@@ -289,9 +287,9 @@ public class Makina : MonoBehaviour
 			// expiry regen returns to 0.
 			eregen = (1*(badger.benergy75*0.75f+badger.benergy25*0.25f+badger.benergyregen50*0.5f))+regen;
 			GUIexp2.bonustype = 2;
-			if (!(((ParticleSystem)(object)partenergy.GetComponent(typeof(ParticleSystem))).isPlaying)) ((ParticleSystem)(object)partenergy.GetComponent(typeof(ParticleSystem))).Play();
+			if (!(((ParticleSystem)partenergy.GetComponent(typeof(ParticleSystem))).isPlaying)) ((ParticleSystem)partenergy.GetComponent(typeof(ParticleSystem))).Play();
 			if (notdurLeft < 0.1f) {
-				((ParticleSystem)(object)partenergy.GetComponent(typeof(ParticleSystem))).Stop();
+				((ParticleSystem)partenergy.GetComponent(typeof(ParticleSystem))).Stop();
 				regen = 0;
 				notunenergy = false;
 				notdurLeft = 0;
@@ -348,12 +346,12 @@ public class Makina : MonoBehaviour
 	public virtual void stop ()
 	{
 		// Stored for unstop. Calling unstop before any stop restores a zero velocity.
-		velopause = ((Rigidbody)(object)GetComponent(typeof(Rigidbody))).velocity;
-		((Rigidbody)(object)GetComponent(typeof(Rigidbody))).velocity = new Vector3(0, 0, 0);
+		velopause = ((Rigidbody)GetComponent(typeof(Rigidbody))).velocity;
+		((Rigidbody)GetComponent(typeof(Rigidbody))).velocity = new Vector3(0, 0, 0);
 	}
 	
 	public virtual void unstop ()
 	{
-		((Rigidbody)(object)GetComponent(typeof(Rigidbody))).velocity = velopause;
+		((Rigidbody)GetComponent(typeof(Rigidbody))).velocity = velopause;
 	}
 }
