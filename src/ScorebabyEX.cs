@@ -40,24 +40,15 @@ public class ScorebabyEX : MonoBehaviour {
 		{
 			csa2.Play("Score-ScoreFadeOut");
 			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).text="+"+perScore;
-			float r1=percolor.r;
-			Color c1=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
-			Color c1t;
-			c1.r=r1;
-			c1t=c1;
-			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=c1t;
-			float g1=percolor.g;
-			Color c2=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
-			Color c2t;
-			c2.g=g1;
-			c2t=c2;
-			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=c2t;
-			float b1=percolor.b;
-			Color c3=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
-			Color c3t;
-			c3.b=b1;
-			c3t=c3;
-			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=c3t;
+			Color color=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
+			color.r=percolor.r;
+			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=color;
+			color=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
+			color.g=percolor.g;
+			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=color;
+			color=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
+			color.b=percolor.b;
+			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=color;
 			csa1.Play("Score-ScoreFadeIn");
 			// Clearing perScore here keeps the next check from showing the same points again.
 			perScore=0;
@@ -66,24 +57,15 @@ public class ScorebabyEX : MonoBehaviour {
 		{
 			if(((Renderer)comScore1.GetComponent(typeof(Renderer))).material.color.a!=0){csa1.Play("Score-ScoreFadeOut");}
 			((TextMesh)comScore2.GetComponent(typeof(TextMesh))).text="+"+perScore;
-			float r2=percolor.r;
-			Color c4=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
-			Color c4t;
-			c4.r=r2;
-			c4t=c4;
-			((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=c4t;
-			float g2=percolor.g;
-			Color c5=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
-			Color c5t;
-			c5.g=g2;
-			c5t=c5;
-			((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=c5t;
-			float b2=percolor.b;
-			Color c6=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
-			Color c6t;
-			c6.b=b2;
-			c6t=c6;
-			((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=c6t;
+			Color color=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
+			color.r=percolor.r;
+			((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=color;
+			color=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
+			color.g=percolor.g;
+			((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=color;
+			color=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
+			color.b=percolor.b;
+			((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=color;
 			csa2.Play("Score-ScoreFadeIn");
 			perScore=0;
 		}
@@ -105,24 +87,15 @@ public class ScorebabyEX : MonoBehaviour {
 		if(csa1.GetCurrentAnimatorStateInfo(0).IsName("Score-MoneyFadeIn")){csa1.Play("Score-MoneyFadeOut");}
 		if(csa1.GetCurrentAnimatorStateInfo(0).IsName("Score-EnergyFadeIn")){csa1.Play("Score-EnergyFadeOut");}
 		}
-		float r=colorsbonus[colored].r;
-		Color c1=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
-		Color c1t;
-		c1.r=r;
-		c1t=c1;
-		((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=c1t;
-		float g=colorsbonus[colored].g;
-		Color c2=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
-		Color c2t;
-		c2.g=g;
-		c2t=c2;
-		((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=c2t;
-		float b=colorsbonus[colored].b;
-		Color c3=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
-		Color c3t;
-		c3.b=b;
-		c3t=c3;
-		((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=c3t;
+		Color color=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
+		color.r=colorsbonus[colored].r;
+		((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=color;
+		color=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
+		color.g=colorsbonus[colored].g;
+		((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=color;
+		color=((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color;
+		color.b=colorsbonus[colored].b;
+		((TextMesh)comScore2.GetComponent(typeof(TextMesh))).color=color;
 		// Types 1, 3, 5, 11 and 12 get their own text and animation below; all others show
 		// "+points".
 		if((colored==1)||(colored==12)||(colored==3)||(colored==11)||(colored==5))
@@ -147,24 +120,15 @@ public class ScorebabyEX : MonoBehaviour {
 			if(csa2.GetCurrentAnimatorStateInfo(0).IsName("Score-MoneyFadeIn")){csa2.Play("Score-MoneyFadeOut");}
 			if(csa2.GetCurrentAnimatorStateInfo(0).IsName("Score-EnergyFadeIn")){csa2.Play("Score-EnergyFadeOut");}
 			}
-			float r1=colorsbonus[colored].r;
-			Color c4=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
-			Color c4t;
-			c4.r=r1;
-			c4t=c4;
-			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=c4t;
-			float g1=colorsbonus[colored].g;
-			Color c5=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
-			Color c5t;
-			c5.g=g1;
-			c5t=c5;
-			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=c5t;
-			float b1=colorsbonus[colored].b;
-			Color c6=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
-			Color c6t;
-			c6.b=b1;
-			c6t=c6;
-			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=c6t;
+			color=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
+			color.r=colorsbonus[colored].r;
+			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=color;
+			color=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
+			color.g=colorsbonus[colored].g;
+			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=color;
+			color=((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color;
+			color.b=colorsbonus[colored].b;
+			((TextMesh)comScore1.GetComponent(typeof(TextMesh))).color=color;
 			if((colored==1)||(colored==12)||(colored==3)||(colored==11)||(colored==5))
 			{
 			}
@@ -184,9 +148,7 @@ public class ScorebabyEX : MonoBehaviour {
 		float g1=UnityEngine.Random.Range(0.8f,1);
 		float b1=UnityEngine.Random.Range(0.8f,1);
 		// Index 15 lies past a 15-element array; it works only if the array is resized elsewhere.
-		Color c1t=colorsbonus[15];
-		c1t= new Color(r1,g1,b1);
-		colorsbonus[15]=c1t;
+		colorsbonus[15]=new Color(r1,g1,b1);
 	}
 	public void Re()
 	{
@@ -203,9 +165,9 @@ public class ScorebabyEX : MonoBehaviour {
 		if(lang=="Russian")
 		{
 		// The last two Russian entries are not copied.
-		for(var String=0;String<(russian.Length-2);String++)
+		for(var i=0;i<(russian.Length-2);i++)
 		{
-			Comments[String]=russian[String];
+			Comments[i]=russian[i];
 		}
 		}
 		csa1=(Animator)comScore1.GetComponent("Animator");
