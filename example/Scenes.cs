@@ -46,11 +46,11 @@ public static class Scenes
 		return options;
 	}
 
-	// The loading screen: aj with the loading visual, and the normal or VR cameras.
-	public static aj Loading()
+	// The loading screen: LevelLoader with the loading visual, and the normal or VR cameras.
+	public static LevelLoader Loading()
 	{
 		Scene.Begin();
-		var loader = Scene.Add<aj>("loader");
+		var loader = Scene.Add<LevelLoader>("loader");
 		loader.visual = Scene.Object("LoadingVisual");
 		var visual = Scene.Add<LoadVisual>(loader.visual);
 		visual.loadcolors = new Color[27];

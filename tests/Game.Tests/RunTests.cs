@@ -119,7 +119,7 @@ public class RunTests
 		var man = Run();
 		var barrier = Scene.Add<barrierfollow>(Scene.Object("barrier"));
 		var plane = Scene.Add<planefollow>(Scene.Object("plane"));
-		var chunks = Scene.Add<bi>(Scene.Object("chunks"));
+		var chunks = Scene.Add<ChunkSpawner>(Scene.Object("chunks"));
 		var spin = Scene.Add<DeusExSpin>(Scene.Object("spin course"));
 		var course = Scene.Add<DeusEx>(Scene.Object("course"));
 		Loop.Run(3);

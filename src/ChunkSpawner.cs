@@ -1,7 +1,7 @@
  using UnityEngine;
  
 [System.Serializable]
- public class  bi  : MonoBehaviour {
+ public class  ChunkSpawner  : MonoBehaviour {
 
 public Transform prefab1; 
 public Transform prefab2; 

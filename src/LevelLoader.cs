@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class aj : MonoBehaviour 
+public class LevelLoader : MonoBehaviour 
 {
 	public AsyncOperation loader;
 
