@@ -7,10 +7,6 @@ using UnityEngine;
 [Serializable]
 public class bl : MonoBehaviour
 {
-    public bl()
-    {
-    }
-
     public virtual void Main()
     {
     }

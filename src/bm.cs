@@ -7,10 +7,6 @@ using UnityEngine;
 [Serializable]
 public class bm : MonoBehaviour
 {
-    public bm()
-    {
-    }
-
     public virtual void Main()
     {
     }

@@ -9,10 +9,6 @@ public class brrrrrrr : MonoBehaviour
 {
     public GameObject drill;
 
-    public brrrrrrr()
-    {
-    }
-
     public virtual void OnTriggerEnter(Collider other)
     {
         // drill must carry an AnimatingBrrr component or the cast yields null and go() throws.

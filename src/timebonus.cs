@@ -31,10 +31,6 @@ public class timebonus : MonoBehaviour
     [NonSerialized]
     public static float deftime = 1f;
 
-    public timebonus()
-    {
-    }
-
     public virtual void Start()
     {
         deftime = 1f;
