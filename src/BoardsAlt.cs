@@ -13,8 +13,7 @@ public float timer = 10;
 /// Caches each fragment's starting local position so Re can put the board back together.
 /// </summary>
 public void Start () {
-int numfr = fragments.Length;
-fpositions = new Vector3[numfr];
+fpositions = new Vector3[fragments.Length];
 for(int x = 0; x < fragments.Length; x++){
 fpositions[x] = fragments[x].transform.localPosition;
 }
@@ -28,10 +27,9 @@ timer = 10;
 
 // Rebuilds the cache if fragments was resized after Start, so the index loop below stays in range.
 if(fpositions.Length != fragments.Length){
-int numfr2 = fragments.Length;
-fpositions = new Vector3[numfr2];
-for(int x2 = 0; x2 < fragments.Length; x2++){
-fpositions[x2] = fragments[x2].transform.localPosition;
+fpositions = new Vector3[fragments.Length];
+for(int x = 0; x < fragments.Length; x++){
+fpositions[x] = fragments[x].transform.localPosition;
 }
 }
 

@@ -50,10 +50,9 @@ public class Parts : MonoBehaviour
     /// </summary>
     public void Part( int boardtype , Vector3 position , Quaternion rotation  )
     {
-        int switchValue = boardtype;
         // Types 0 to 9 map to cry1 to cry10, 10 to 15 to doska1 to doska6, 16 to 25 to brevno1 to
         // brevno10, and 26 to turbo1.
-        switch ( switchValue )
+        switch ( boardtype )
         {
             case 26:
                 {

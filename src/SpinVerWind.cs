@@ -13,9 +13,9 @@ public class SpinVerWind : MonoBehaviour {
 		if ( other.transform.tag == "Player"){
 			// Points from the player to this object; the -1 below reverses it, so the player is
 			// pushed away. The player needs a Rigidbody.
-			var direction = ((Vector3) transform.position - ((Vector3) other.transform.position));
+			var direction = transform.position - other.transform.position;
 			direction.Normalize();
-			(( Rigidbody ) ( other.GetComponent (  typeof ( Rigidbody )  ) ) ).AddForce(direction * ((float) force) * ((float) -1));
+			(( Rigidbody ) ( other.GetComponent (  typeof ( Rigidbody )  ) ) ).AddForce(direction * force * -1);
 			}
 		}
 	}

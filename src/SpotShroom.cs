@@ -28,13 +28,13 @@ public class SpotShroom : MonoBehaviour {
 				Makina.notdurLeft = 0;
 				shroom.gdurLeft = 0;
 				timebonus.durLeft = 0;
-		 		ScoreCall.Self.SendMessage("PlayMe", (int) (1), SendMessageOptions.DontRequireReceiver);
-				ScoreCall.Self.Call((0),( 7 ),( 7 ));
+		 		ScoreCall.Self.SendMessage("PlayMe", 1, SendMessageOptions.DontRequireReceiver);
+				ScoreCall.Self.Call(0, 7, 7);
 				}
 			// A pickup while the bonus runs extends it.
 			else if(shroom.avBonus == true && colcol.mor == false){
 				shroom.durLeft += 33;
-				ScoreCall.Self.Call((0),( 7 ),( 7 ));
+				ScoreCall.Self.Call(0, 7, 7);
 				Instantiate (part, other.transform.position, Quaternion.identity);
 				}			
 			}		
