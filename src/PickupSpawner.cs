@@ -4,7 +4,7 @@ using UnityEngine;
 /// Spawner that replaces itself with one random pickup, or with nothing, in Start.
 /// </summary>
 [System.Serializable]
-public class c : MonoBehaviour
+public class PickupSpawner : MonoBehaviour
 {
     public GameObject target;
     public Transform shroomed;
