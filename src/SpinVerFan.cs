@@ -13,7 +13,7 @@ public class SpinVerFan : MonoBehaviour {
 		
 	public void FixedUpdate () {
 		if(!GUIexp2.paused) {
-			transform.Rotate(0, 1 * gol * Time.deltaTime, 0);
+			transform.Rotate(0, gol * Time.deltaTime, 0);
 			tleft -= Time.deltaTime;
 			}
 		// Destroys at under 1 s left, so it lives about tleft - 1 seconds.

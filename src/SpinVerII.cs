@@ -18,6 +18,6 @@ public class SpinVerII : MonoBehaviour {
 			gol = Random.Range(-30, 30) * 10;
 			spin = 0;
 			}
-		transform.Rotate(0, 1 * (gol) * Time.deltaTime, 0);
+		transform.Rotate(0, gol * Time.deltaTime, 0);
 		}
 	}
