@@ -66,10 +66,6 @@ public class Sounds : MonoBehaviour
     [NonSerialized]
     public static Sounds Self;
 
-    public Sounds()
-    {
-    }
-
     public virtual void Awake()
     {
         Self = this;

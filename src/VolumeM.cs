@@ -5,9 +5,6 @@ public class VolumeM : MonoBehaviour {
 	[System.NonSerialized]
 	public static GameObject aulis;
 	
-	public VolumeM () {
-		}
-	
 	[System.NonSerialized]
 	public static float volume3d = 0.8f;	
 	

@@ -43,14 +43,6 @@ public class colcol : MonoBehaviour
     [NonSerialized]
     public static Vector3 velosiped;
 
-    public colcol()
-    {
-    }
-
-    static colcol()
-    {
-    }
-
     public virtual void Start()
     {
         targett = GameObject.Find("man-animation(Clone)");

@@ -7,10 +7,6 @@ using UnityEngine;
 [Serializable]
 public class neversleep : MonoBehaviour
 {
-    public neversleep()
-    {
-    }
-
     public virtual void Start()
     {
         Screen.sleepTimeout = -1;
