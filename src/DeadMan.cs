@@ -65,7 +65,6 @@ public class DeadMan : MonoBehaviour {
 	}
 
 	public virtual void  FixedUpdate (){
-        bool restart = true;
 	    wal = walking;
 		decay = decaytime;
 		if(walking == true){ 
@@ -83,8 +82,7 @@ public class DeadMan : MonoBehaviour {
 				collision.res.x = 00; 
 				collision.res.y = 00; 
 				collision.res.z = 00; 
-					// restart is always true, so this branch runs only when Options.VR is true.
-					if(Options.VR == restart){
+					if(Options.VR){
 						 VRrestart.Self.GameEnded();
 					}
 			    }	

@@ -33,8 +33,7 @@ public class Mortis : MonoBehaviour {
 	}
 	public void Update()
 	{
-		bool scream=true;
-		if(dead==scream)
+		if(dead)
 		{
 			Restart();
 		}

@@ -20,7 +20,6 @@ public class NyanBonus : MonoBehaviour {
 	}
 	
 	void Update () {
-		bool a = true;
 		targetPos = Makina.MenPos.y;
 		targetDis = ourPos;
 		targetDis -= targetPos;
@@ -28,7 +27,7 @@ public class NyanBonus : MonoBehaviour {
 		// bonus level ends.
 		if (targetDis >= 10)
 			Destroy (this.gameObject);
-		if (NyanLevel.Nya != a)
+		if (!NyanLevel.Nya)
 			Destroy (this.gameObject);
 
 	}

@@ -14,7 +14,6 @@ public class NyanCat : MonoBehaviour {
 	}
 	
 	void Update () {
-		bool a = true;
 		transform.Translate(Vector3.up * Time.deltaTime * speed);
 		targetPos = Makina.MenPos.y;
 		targetDis = ourPos;
@@ -22,7 +21,7 @@ public class NyanCat : MonoBehaviour {
 		// Distance uses the spawn height, not the current height of the moving cat.
 		if (targetDis >= 10)
 			Destroy (this.gameObject);
-		if (NyanLevel.Nya != a)
+		if (!NyanLevel.Nya)
 			Destroy (this.gameObject);
 
 	}

@@ -146,9 +146,8 @@ public class collision : MonoBehaviour
 
     public virtual void Resp()
     {
-        var flag = true;
         transform.position = res;
-        if (((mus.GetComponent(typeof(AudioLowPassFilter)) as AudioLowPassFilter)).enabled == flag)
+        if (((mus.GetComponent(typeof(AudioLowPassFilter)) as AudioLowPassFilter)).enabled)
         {
             ((mus.GetComponent(typeof(AudioLowPassFilter)) as AudioLowPassFilter)).enabled = false;
         }

@@ -66,7 +66,6 @@ public class playanimmainhero : MonoBehaviour {
 	/// sideways motion.
 	/// </summary>
 	public void  Update (){
-		bool vrOn= true;
 		resultX = manSpeedXcam;
 		resultY = manSpeedZcam;
 		manSpeedX = mho.GetComponent<Rigidbody>().velocity.x;
@@ -91,7 +90,7 @@ public class playanimmainhero : MonoBehaviour {
 			cameraPos.SetFloat("CameraX", cameraX);
 			cameraPos.SetFloat("CameraZ", manSpeedZcam);
 		}
-		if(Options.VR == vrOn){
+		if(Options.VR){
 			VR1anim.SetFloat("FOVTimeWarp",F[0]);
 			VR1anim.SetFloat("FOVStop",F[1]);
 			VR1anim.SetFloat("FOVNormal",F[2]);
