@@ -59,9 +59,9 @@ public class DeadMan : MonoBehaviour {
 	    foreach (Rigidbody bonerig in boneRig){
 		    bonerig.velocity = colcol.velosiped; 
 		} 
-		((Rigidbody)boneRig[0].GetComponent(typeof(Rigidbody))).velocity = new Vector3 (00,0,00);
-		((Rigidbody)boneRig[1].GetComponent(typeof(Rigidbody))).velocity = new Vector3 (00,0,00);
-		((Rigidbody)boneRig[2].GetComponent(typeof(Rigidbody))).velocity = new Vector3 (00,0,00);
+		((Rigidbody)boneRig[0].GetComponent(typeof(Rigidbody))).velocity = Vector3.zero;
+		((Rigidbody)boneRig[1].GetComponent(typeof(Rigidbody))).velocity = Vector3.zero;
+		((Rigidbody)boneRig[2].GetComponent(typeof(Rigidbody))).velocity = Vector3.zero;
 	}
 
 	public virtual void  FixedUpdate (){
@@ -79,9 +79,9 @@ public class DeadMan : MonoBehaviour {
 				if(collision.lifes <1){
 				Mortis.dead = true;
 				((collision)target.GetComponent(typeof(collision))).Death();
-				collision.res.x = 00; 
-				collision.res.y = 00; 
-				collision.res.z = 00; 
+				collision.res.x = 0; 
+				collision.res.y = 0; 
+				collision.res.z = 0; 
 					if(Options.VR){
 						 VRrestart.Self.GameEnded();
 					}
@@ -104,7 +104,7 @@ public class DeadMan : MonoBehaviour {
 				comstuff.SetActive(true);
 
 				Makina.brake = Makina.maxenergy;
-				((Rigidbody)target.GetComponent(typeof(Rigidbody))).velocity = new Vector3 (00,0,00);
+				((Rigidbody)target.GetComponent(typeof(Rigidbody))).velocity = Vector3.zero;
 				((Collider)other.GetComponent(typeof(Collider))).enabled = true;
 				// Clearing walking stops the countdown, so the revive runs once per death.
 				walking = false;

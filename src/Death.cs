@@ -10,9 +10,8 @@ public class Death : MonoBehaviour {
 	}
 
 	public virtual void  FixedUpdate (){
-	 // Adding a zero vector leaves the position unchanged, so this object sits exactly on the
-	 // target each physics step.
-	 transform.position = target.transform.position + new Vector3(0,0,0); 
+	 // This object sits exactly on the target each physics step.
+	 transform.position = target.transform.position; 
 	 // The target height is kept in a static for other scripts to read.
 	 tarpor = target.transform.position.y; 
 	 }

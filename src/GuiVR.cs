@@ -149,7 +149,7 @@ public class GuiVR : MonoBehaviour {
 	/// </summary>
 	public void ShowFlag(int place) {
 		
-		(topnumtext.GetComponent(typeof(TextMesh)) as TextMesh).text = ""+"" + collision.fscore;
+		(topnumtext.GetComponent(typeof(TextMesh)) as TextMesh).text = "" + collision.fscore;
 		(textcoins.GetComponent(typeof(TextMesh)) as TextMesh).text = "+ " + GUIexp2.coinsession;
 		GUIexp2.coinsession = 0;
 		
@@ -209,7 +209,7 @@ public class GuiVR : MonoBehaviour {
 	}
 	
 	public void UpdateScore ( int number ) {	
-		(ScoreNumber.GetComponent(typeof(TextMesh)) as TextMesh).text = ""+""+number;	
+		(ScoreNumber.GetComponent(typeof(TextMesh)) as TextMesh).text = ""+number;	
 	}
 	
 	/// <summary>
@@ -288,6 +288,6 @@ public class GuiVR : MonoBehaviour {
 	
 	public void CutBrakes( float number) {
 		// Same mapping as CutBonus, with the maximum taken from Makina.maxenergy.
-		guiMaterial.SetFloat ("_Cutoff", Mathf.InverseLerp((float)Makina.maxenergy, 0, number));
+		guiMaterial.SetFloat ("_Cutoff", Mathf.InverseLerp(Makina.maxenergy, 0, number));
 	}
 }

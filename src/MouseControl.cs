@@ -16,6 +16,6 @@ public class MouseControl : MonoBehaviour{
 		// vertically.
 		float dsy = sens*Input.GetAxis ("Mouse X");
 		float dsx = sens*Input.GetAxis ("Mouse Y");
-		((Rigidbody)(object)GetComponent(typeof(Rigidbody))).AddForce(dsy*0.2f, 0, dsx*0.2f, ForceMode.Force);
+		((Rigidbody)GetComponent(typeof(Rigidbody))).AddForce(dsy*0.2f, 0, dsx*0.2f, ForceMode.Force);
 	}
 }

@@ -43,14 +43,14 @@ public class VolumeM : MonoBehaviour {
 	public static void updateVolume (  ){
 		for(var i = 0;i < sounds3d.Count; i++) {
 			var sound= (( GameObject )(sounds3d[i]));
-			(( GameObject ) (sound) ).BroadcastMessage("UpdateVolume", (float) (volume3d), SendMessageOptions.DontRequireReceiver);
+			sound.BroadcastMessage("UpdateVolume", volume3d, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	
 	public static void updatePitch (  ){
 		for(var i = 0;i < sounds3d.Count; i++) {
 			var sound= (( GameObject )(sounds3d[i]));
-			(( GameObject ) (sound) ).BroadcastMessage("UpdatePitch", (float) (overpitch), SendMessageOptions.DontRequireReceiver);
+			sound.BroadcastMessage("UpdatePitch", overpitch, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 
