@@ -151,39 +151,29 @@ public class camerara : MonoBehaviour {
 		colorb = baseA + distance * 0.75f;
 
 		float wantedHeight;
-        float currentRotationAngle;
-        float h;
-        float z;
 
-        var p = colorb;
-        var c = boy.color;
-        c.a = p;
-        boy.color = c;
+        var boyColor = boy.color;
+        boyColor.a = colorb;
+        boy.color = boyColor;
         
         if (boy.color.a > 0.99f)
         {
-            var sddf = 0.99f;
-            var c2 = boy.color;
-            c2.a = sddf;
-            boy.color = c2;
+            boyColor = boy.color;
+            boyColor.a = 0.99f;
+            boy.color = boyColor;
             
         }
 
         wantedHeight = target.position.y + thisfuckingheightvarchangeit;
-        currentRotationAngle = transform.position.x;
-		h = transform.position.z;
 		
 		// Inside FixedUpdate, SmoothDamp's default delta time is the fixed step. cameraFollowX and
 		// cameraFollowZ carry the velocities between steps. Height is not smoothed: y snaps to the
 		// target height plus the offset.
-		float NewXj = Mathf.SmoothDamp (currentRotationAngle, target.position.x,ref cameraFollowX, 0.05f);
+		float NewXj = Mathf.SmoothDamp (transform.position.x, target.position.x,ref cameraFollowX, 0.05f);
 		transform.position = new Vector3(NewXj, transform.position.y, transform.position.z);
-		float Newzj = Mathf.SmoothDamp (h, target.position.z, ref cameraFollowZ, 0.05f);
+		float Newzj = Mathf.SmoothDamp (transform.position.z, target.position.z, ref cameraFollowZ, 0.05f);
 		transform.position = new Vector3(transform.position.x, transform.position.y, Newzj);
-		z = wantedHeight;
-
-		var newyer = z;
-		transform.position = new Vector3(transform.position.x, newyer, transform.position.z);
+		transform.position = new Vector3(transform.position.x, wantedHeight, transform.position.z);
 
         // Later checks override earlier ones. The order of precedence is albonus, then tslow or
         // timebonus, then slowingdown, then shroom.avBonus, then Makina.avBonus. Any flag also

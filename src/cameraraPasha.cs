@@ -81,62 +81,35 @@ public class cameraraPasha : MonoBehaviour {
 		colorb = baseA + distance*0.75f;
 		
 		
-		var color2 = HeroMaterial.color;
-		color2.a = colorb;
-		HeroMaterial.color = color2;
+		var heroColor = HeroMaterial.color;
+		heroColor.a = colorb;
+		HeroMaterial.color = heroColor;
 		
 		// Caps hero alpha at 0.99, so the material is never fully opaque.
 		if (HeroMaterial.color.a > 0.99f)
 		{
 			
-			var color3 = HeroMaterial.color;
-			color3.a = 0.99f;
-			HeroMaterial.color = color3;
+			heroColor = HeroMaterial.color;
+			heroColor.a = 0.99f;
+			HeroMaterial.color = heroColor;
 		}
 		
-		float auto;
-		float distx;
-		
-		auto = transform.position.y;
-		distx = Vector3.Distance (target.position, transform.position);
 		// Height snaps to the target plus the offset each step, with no easing.
-		auto = target.position.y + thisfuckingheightvarchangeit;
-		
-		Quaternion rotation = Quaternion.Euler(90, 90, 0);
-		
-		
-		var currentY = transform.position.y;
-		var currentX = transform.position.x;
-		var currentY1 = transform.position.z;
-		
+		float wantedHeight = target.position.y + thisfuckingheightvarchangeit;
 		
 		// Each fixed step closes 5% of the remaining gap in X and in Z, e.g. a gap of 10 moves
 		// 0.5.
-		var mouseX = Mathf.Lerp(currentX, target.position.x, 0.05f);
-		{
-			var temp = transform.position;
-			temp.x = mouseX;
-			transform.position = temp;
-		}
+		var position = transform.position;
+		position.x = Mathf.Lerp(transform.position.x, target.position.x, 0.05f);
+		transform.position = position;
 		
+		position = transform.position;
+		position.z = Mathf.Lerp(transform.position.z, target.position.z, 0.05f);
+		transform.position = position;
 		
-		var mouseY1 = Mathf.Lerp(currentY1, target.position.z, 0.05f);
-		
-		{
-			var temp = transform.position;
-			temp.z = mouseY1;
-			transform.position = temp;
-		}
-		
-		
-		var mouseY = auto;
-
-
-		{
-			var temp = transform.position;
-			temp.y = mouseY;
-			transform.position = temp;
-		}
+		position = transform.position;
+		position.y = wantedHeight;
+		transform.position = position;
 		
 		
 		if (shroom.albonus)
