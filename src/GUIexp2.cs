@@ -366,19 +366,13 @@ public partial class GUIexp2 : MonoBehaviour
 			// the pivot sits at x -5 and the pause button at x +5.
 			float paushtwist = RH / 200 / 4.7f;
 			
-			var xposp = RW * 0.005f/paushtwist * (-1);
-			{
-			var newPosition = gloriouspivot.transform.position;
-			newPosition.x = xposp;
-			gloriouspivot.transform.position = newPosition;
-			}
+			var pivotPosition = gloriouspivot.transform.position;
+			pivotPosition.x = RW * 0.005f/paushtwist * (-1);
+			gloriouspivot.transform.position = pivotPosition;
 			
-			var xposo = RW * 0.005f/paushtwist;
-			{
-			var newPosition = pause.position;
-			newPosition.x = xposo;
-			pause.position = newPosition;
-			}
+			var pausePosition = pause.position;
+			pausePosition.x = RW * 0.005f/paushtwist;
+			pause.position = pausePosition;
 		}
 		target = GameObject.Find ("man");
 	
@@ -393,7 +387,7 @@ public partial class GUIexp2 : MonoBehaviour
 		
 		// The total time left across all bonus sources; only one is expected to be nonzero at a
 		// time.
-		duration = (Magnet.durLeft + global::Makina.notdurLeft + timebonus.durLeft + shroom.gdurLeft + global::Makina.durLeft + global::Makina.durationLeft + shroom.durLeft + shroom.fdurLeft + shroom.aldurLeft);
+		duration = (Magnet.durLeft + Makina.notdurLeft + timebonus.durLeft + shroom.gdurLeft + Makina.durLeft + Makina.durationLeft + shroom.durLeft + shroom.fdurLeft + shroom.aldurLeft);
 		// With under one second left the bonus counts as over, and the type is cleared so the bar
 		// hides.
 		if(duration < 1) bonustype = 0;
@@ -401,7 +395,7 @@ public partial class GUIexp2 : MonoBehaviour
 		// drains.
 		if(bmatcut < duration) bmatcut = duration;
 		
-		GuiVR.Self.CutBrakes(global::Makina.brake);
+		GuiVR.Self.CutBrakes(Makina.brake);
 		GuiVR.Self.CutBonus(duration,bmatcut);
 		
 		if(btype != bonustype)

@@ -89,10 +89,9 @@ public class NyanLevel : MonoBehaviour
         while (t < 1)
         {
             t += 0.02f;
-            float a = t;
-            Color b = DarkScreen.GetComponent<Renderer>().material.color;
-            b.a = a;
-            DarkScreen.GetComponent<Renderer>().material.color = b;
+            Color color = DarkScreen.GetComponent<Renderer>().material.color;
+            color.a = t;
+            DarkScreen.GetComponent<Renderer>().material.color = color;
             yield return null;
         }
 
@@ -106,10 +105,9 @@ public class NyanLevel : MonoBehaviour
         while (d > 0)
         {
             d -= 0.02f;
-            float a = d;
-            Color b = DarkScreen.GetComponent<Renderer>().material.color;
-            b.a = a;
-            DarkScreen.GetComponent<Renderer>().material.color = b;
+            Color color = DarkScreen.GetComponent<Renderer>().material.color;
+            color.a = d;
+            DarkScreen.GetComponent<Renderer>().material.color = color;
 
             yield return null;
         }
@@ -149,10 +147,9 @@ public class NyanLevel : MonoBehaviour
         while (t < 1)
         {
             t += 0.02f;
-            float a = t;
-            Color b = DarkScreen.GetComponent<Renderer>().material.color;
-            b.a = a;
-            DarkScreen.GetComponent<Renderer>().material.color = b;
+            Color color = DarkScreen.GetComponent<Renderer>().material.color;
+            color.a = t;
+            DarkScreen.GetComponent<Renderer>().material.color = color;
             yield return null;
         }
 
@@ -177,10 +174,9 @@ public class NyanLevel : MonoBehaviour
         while (d > 0)
         {
             d -= 0.01f;
-            float a = d;
-            Color b = DarkScreen.GetComponent<Renderer>().material.color;
-            b.a = a;
-            DarkScreen.GetComponent<Renderer>().material.color = b;
+            Color color = DarkScreen.GetComponent<Renderer>().material.color;
+            color.a = d;
+            DarkScreen.GetComponent<Renderer>().material.color = color;
 
             yield return null;
         }

@@ -14,8 +14,7 @@ public class TextAlphaAnimation : MonoBehaviour
 		{
 			lastAlpha = targetAlpha;
 			Color col = GetComponent<Renderer>().material.color;
-		    float a;
-		    col.a = (a = targetAlpha);
+		    col.a = targetAlpha;
 		    GetComponent<Renderer>().material.color = col;
 		}
 	}
