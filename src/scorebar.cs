@@ -460,21 +460,4 @@ public class scorebar : MonoBehaviour
     public virtual void Main()
     {
     }
-
-    /// <summary>
-    /// These repeat the field initialisers, so a new instance starts with top = 9, size = 200 and
-    /// empty collections.
-    /// </summary>
-    public scorebar()
-    {
-        curusi = 10;
-        usis = new UnityEngine.GameObject[11];
-        cupixels = new UnityScript.Lang.Array();
-        length = new int[10];
-        size = 200f;
-        pixelsize = 0.04f;
-        h = 45;
-        w = 95;
-        top = 9;
-    }
 }
