@@ -77,16 +77,16 @@ public class Sounds : MonoBehaviour
     /// </summary>
     public virtual AudioSource PlayClipAt(AudioClip clip, Vector3 pos, float vol, float pit)
     {
-        var gameObject = new GameObject("TempAudio");
-        gameObject.transform.position = pos;
-        var audioSource = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
+        var tempAudio = new GameObject("TempAudio");
+        tempAudio.transform.position = pos;
+        var audioSource = tempAudio.AddComponent(typeof(AudioSource)) as AudioSource;
         audioSource.clip = clip;
         audioSource.pitch = pit;
         audioSource.volume = vol;
         audioSource.Play();
         // Lifetime is clip.length in scaled time, so with pitch above 1 the object lingers after
         // the sound ends, and below 1 it is removed early and cuts the tail.
-        UnityEngine.Object.Destroy(gameObject, clip.length);
+        UnityEngine.Object.Destroy(tempAudio, clip.length);
         return audioSource;
     }
 
