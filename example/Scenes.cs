@@ -141,7 +141,7 @@ public static class Scenes
 		ragdollDeath.makifire = crash.makifire;
 		camera.tag = "MainCamera";
 		Scene.Add<Sounds>(camera.gameObject).myMusic = new[] { new AudioClip { name = "run theme", length = 120 } };
-		Scene.Add<m>(camera.gameObject);
+		Scene.Add<CameraShake>(camera.gameObject);
 		crash.anim = ragdollDeath.anim = Scene.Add<playanimmainhero>("man-animation").gameObject;
 		Scene.Add<ScoreCall>("score pop-ups");
 		Scene.Add<VolumeM>("volume");

@@ -93,11 +93,11 @@ public class DeadMan : MonoBehaviour {
 				comcol.SetActive(true);
 				((playanimmainhero)anim.GetComponent(typeof(playanimmainhero))).enabled=true;
 				((playanimmainhero)anim.GetComponent(typeof(playanimmainhero))).Act();
-				m.deadly = false;
+				CameraShake.deadly = false;
 				colcol.mor = false;
 				Makina.accelcd =0;
 				((camerara)camolo.GetComponent(typeof(camerara))).enabled=true;
-				m.shaking =false;
+				CameraShake.shaking =false;
 				makifire.SetActive(true);
 			
 				

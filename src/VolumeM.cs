@@ -65,7 +65,7 @@ public class VolumeM : MonoBehaviour {
 		SetVolume(GUIexp2.svolume);
 		// Once no effect keeps the filter on, it is switched off in one frame; its cutoff is first
 		// raised by 700, then set to 22000 if above 21000.
-		if(((AudioLowPassFilter) (aulis.GetComponent (typeof (AudioLowPassFilter)))).enabled == true && shroom.albonus == false && m.deadly == false){
+		if(((AudioLowPassFilter) (aulis.GetComponent (typeof (AudioLowPassFilter)))).enabled == true && shroom.albonus == false && CameraShake.deadly == false){
 		if (((AudioLowPassFilter) (aulis.GetComponent (typeof (AudioLowPassFilter)))).cutoffFrequency < 21000) ((AudioLowPassFilter) (aulis.GetComponent (typeof (AudioLowPassFilter)))).cutoffFrequency += 700;
 		 if (((AudioLowPassFilter) (aulis.GetComponent (typeof (AudioLowPassFilter)))).cutoffFrequency > 21000) ((AudioLowPassFilter) (aulis.GetComponent (typeof (AudioLowPassFilter)))).cutoffFrequency = 22000;
 		  ((AudioLowPassFilter) (aulis.GetComponent (typeof (AudioLowPassFilter)))).enabled = false;}

@@ -126,9 +126,9 @@ public class colcol : MonoBehaviour
             ((target.GetComponent(typeof(iphone2)) as iphone2)).enabled = false;
             comstuff.SetActive(false);
             mor = true;
-            m.deadly = true;
-            m.Self.Shake();
-            m.shaking = true;
+            CameraShake.deadly = true;
+            CameraShake.Self.Shake();
+            CameraShake.shaking = true;
             if (!((mus.GetComponent(typeof(AudioLowPassFilter)) as AudioLowPassFilter)).enabled)
             {
                 ((mus.GetComponent(typeof(AudioLowPassFilter)) as AudioLowPassFilter)).enabled = true;

@@ -81,10 +81,10 @@ public class ExtrasTests
 
 		var filter = GameObject.Find("AudioListner").GetComponent<AudioLowPassFilter>();
 		filter.enabled = true;
-		m.deadly = true;
+		CameraShake.deadly = true;
 		Loop.Frame();
 		Assert.True(filter.enabled);
-		m.deadly = false;
+		CameraShake.deadly = false;
 		Loop.Frame();
 		Assert.False(filter.enabled);
 	}

@@ -21,7 +21,7 @@ public class RunTests
 		GameLoad.game = true;
 		Makina.avBonus = Magnet.avBonus = shroom.avBonus = shroom.fbonus = shroom.albonus = timebonus.avBonus = false;
 		timebonus.durLeft = 0;
-		colcol.mor = m.deadly = m.shaking = Mortis.dead = DeadMan.walking = false;
+		colcol.mor = CameraShake.deadly = CameraShake.shaking = Mortis.dead = DeadMan.walking = false;
 		collision.bonusesnumber = 0;
 		var man = Scenes.Game();
 		scene?.Invoke(man);

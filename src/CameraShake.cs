@@ -6,14 +6,14 @@ using UnityEngine;
 /// revive; while shaking, the object jitters around where it stood and is put back after.
 /// </summary>
 [Serializable]
-public class m : MonoBehaviour
+public class CameraShake : MonoBehaviour
 {
 	[NonSerialized]
 	public static bool deadly;
 	[NonSerialized]
 	public static bool shaking;
 	[NonSerialized]
-	public static m Self;
+	public static CameraShake Self;
 	
 	public float magnitude = 0.3f;
 	public Vector3 restPosition;
