@@ -47,13 +47,13 @@ public class scorebar2 : UnityEngine.MonoBehaviour {
 	/// so both arrays need 11 entries. A top outside -1..9 would index out of range.
 	/// </summary>
 	public virtual void Topping() {
-		int v = scorebar2.top + 1;
+		int shown = top + 1;
 		for (int i = 0; i < 11; i++) {
 			topnumber[i].SetActive(false);
 			uobj[i].SetActive(false);
 		}
-		topnumber[v].SetActive(true);
-		uobj[v].SetActive(true);
+		topnumber[shown].SetActive(true);
+		uobj[shown].SetActive(true);
 	}
 	
 	/// <summary>
