@@ -57,7 +57,7 @@ public class DeadMan : MonoBehaviour {
 
 	public virtual void  deadvelo (){
 	    foreach (Rigidbody bonerig in boneRig){
-		    bonerig.velocity = colcol.velosiped; 
+		    bonerig.velocity = colcol.crashVelocity; 
 		} 
 		((Rigidbody)boneRig[0].GetComponent(typeof(Rigidbody))).velocity = Vector3.zero;
 		((Rigidbody)boneRig[1].GetComponent(typeof(Rigidbody))).velocity = Vector3.zero;

@@ -41,7 +41,7 @@ public class colcol : MonoBehaviour
     public GameObject anim;
 
     [NonSerialized]
-    public static Vector3 velosiped;
+    public static Vector3 crashVelocity;
 
     public virtual void Start()
     {
@@ -104,7 +104,7 @@ public class colcol : MonoBehaviour
             (anim.GetComponent(typeof(playanimmainhero)) as playanimmainhero).enabled = false;
             // Velocity is recorded before the controllers are disabled so the ragdoll can carry on
             // the fall's momentum.
-            velosiped = ((Rigidbody)(target.GetComponent(typeof(Rigidbody)))).velocity;
+            crashVelocity = ((Rigidbody)(target.GetComponent(typeof(Rigidbody)))).velocity;
             comcol.SetActive(false);
             makifire.SetActive(false);
             // lifes can go below zero here; collision.Update only clamps it from above.
