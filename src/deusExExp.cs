@@ -397,10 +397,8 @@ public void Emp()
     }
     
 }
-       var n = widenum;
-    
-    if(n>0)
-    for(var i=0;i<n;i++)
+    if(widenum>0)
+    for(var i=0;i<widenum;i++)
     {
         
         var randomNumber20 = Random.Range(0,big.Length);
