@@ -309,7 +309,7 @@ public class Options : MonoBehaviour
 		UpgradesAmount [0] = 5;
 		UpgradesAmount [1] = 100;
 		UpgradesAmount [2] = 500;
-		for (int i1 = 0; i1 < 8; i1++) BigShopButtonsAnim [i1] = (Animator) BigShopButtons [i1].GetComponent (typeof(Animator));
+		for (int button = 0; button < 8; button++) BigShopButtonsAnim [button] = (Animator) BigShopButtons [button].GetComponent (typeof(Animator));
 		BigShopAnim = (Animator) BigShop.GetComponent (typeof(Animator));
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		first = PlayerPrefs.GetInt ("FB");
@@ -368,7 +368,7 @@ public class Options : MonoBehaviour
 		// range.
 		if (Useb==string.Empty)
 			Useb="15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15,15";
-		for (int i1 = 0; i1 < 10; i1++) ((TextMesh) toptextes [i1].GetComponent (typeof(TextMesh))).text = RuntimeServices.op_Addition (string.Empty, ar [i1]);
+		for (int place = 0; place < 10; place++) ((TextMesh) toptextes [place].GetComponent (typeof(TextMesh))).text = RuntimeServices.op_Addition (string.Empty, ar [place]);
 
 		if (Lang=="Russian")
 			TextManager.LoadLanguage ("Russian");
