@@ -192,7 +192,7 @@ public class Makina : MonoBehaviour
 		if (!(GUIexp2.paused)) {
 			velo = Body.velocity.y;
 			// velocity speed
-			if (((Options.VR) && (MicAvailible) && (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(typeof(MicControl), null))) && (!(MicControl.loudness <= MicLoudnessToUsePower + MicLoudnessAdd))) {
+			if (((Options.VR) && (MicAvailible)) && (!(MicControl.loudness <= MicLoudnessToUsePower + MicLoudnessAdd))) {
 				// Only a lapsed cooldown can be re-armed, so sustained loudness does not restart
 				// the window.
 				if ((!(Cooldown >= 0.1f))) {
